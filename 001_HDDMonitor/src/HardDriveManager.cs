@@ -16,6 +16,26 @@ namespace HDD_Monitor
         #region Enums
 
         /// <summary>
+        /// A drive's LastStatus, under the names the form compares it with.
+        /// </summary>
+        public enum QueryStatus
+        {
+            Query_Success = HardDrive.Status.OK,
+            Query_Warning = HardDrive.Status.Warning,
+            Query_Fail = HardDrive.Status.Fail,
+            Query_Severe_Warning = HardDrive.Status.Severe_Warning
+        }
+
+        /// <summary>
+        /// The SMART status a query container holds in mSmartStatus.
+        /// </summary>
+        public enum LocalSMARTStatus
+        {
+            Status_Safe = 1,
+            Status_Bad = 3
+        }
+
+        /// <summary>
         /// The Enum that describes the last combined status an HDD had. This is to help with auto clearing the HDD
         /// icon in the UI that represents a warning on the HDD and to know when you would want to focus on the window
         /// </summary>

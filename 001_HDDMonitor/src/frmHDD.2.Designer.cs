@@ -16,8 +16,6 @@ namespace HDD_Monitor
 
         private delegate void ChangeMaintenanceTimer(Boolean eState);
 
-        private delegate void checkDiskDelegate();
-
         public delegate void delCurrentDive(object sender, String eText);
 
         private delegate void selectHardDriveDelegate(String eDevice);
@@ -28,21 +26,9 @@ namespace HDD_Monitor
 
         private delegate void delegateQueryDevice(HardDriveQueryContainer eQueryResult, Boolean eShowStatusToast, Boolean eAutoCloseToast);
 
-        private delegate void delegateQueryDevices(List<HardDrive> eHardDrives, Boolean eShowStatusToast, Boolean eAutoCloseToast);
-
         private delegate void hddSmartCapabilities(object sender, SmartAttributesContainer pAttributes, String ePNPDeviceID);
 
-        private delegate void scrollPositionUpdate(object sender, int eControl, int eScrollPos);
-
-        private delegate void showForm(object sender);
-
         private delegate void showMaintenanceToastDelegate(object sender, swToastMaintenance eMaintenance);
-
-        private delegate void showStatusToastDelegate(object sender, swToastStatus eStatus, Boolean eAutoClose);
-
-        private delegate void updateMailSending(Boolean eState);
-
-        private delegate void updateRefreshing(Boolean eState);
 
         private void removeHWDWatcher_EventArrived(object sender, EventArrivedEventArgs e)
         {

@@ -3984,5 +3984,18 @@ namespace HDD_Monitor {
 			// Status bit 0 is clear, so there is no error bit to interpret.
 			return "Unknown";
 		}
+
+		/// <summary>
+		/// The 19 vendor-specific extended error bytes, in hex, split over the three Extended
+		/// Information columns (7, 6 and 6 bytes).
+		/// </summary>
+		public static string[] GetExtendedError(byte[] pExtended){
+			string[] tReturner = new string[] { "", "", "" };
+			for (int i = 0; i < pExtended.Length; i++) {
+				int tColumn = i < 7 ? 0 : (i < 13 ? 1 : 2);
+				tReturner[tColumn] += "0x" + pExtended[i].ToString("X2") + "\n";
+			}
+			return tReturner;
+		}
 	}
 }

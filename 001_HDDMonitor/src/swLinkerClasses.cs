@@ -127,14 +127,6 @@ namespace HDD_Monitor
 
     public delegate void MailEventHandler(bool eState);
 
-    public delegate void swErrorEventHandler(String e);
-
-    public delegate void swGetLatestEventHandler(swLatestVersion e);
-
-    public delegate void swIsLatestEventHandler(bool e);
-
-    public delegate void swSendExceptionEventHandler(bool eSuccess);
-
     public delegate void QueryDeviceHandler(HardDriveQueryContainer eQueryResult, bool eShowStatusToast, bool eAutoCloseToast);
 
     public delegate void QueryDevicesHandler(List<HardDrive> eDrives, bool eShowStatusToast, bool eAutoCloseToast);

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Runtime.InteropServices;
+using SmartControl = HDD_Monitor;
 
 namespace HDD_Monitor
 {

@@ -57,6 +57,7 @@ namespace TaskLauncher
         private bool mRequestedRestart = false;
         private bool mRequestedRestartedDenied = false;
         private bool mRequestClose = false;
+        private bool mClosing = false;
         /// <summary>
         /// Captures the digits right before "%" or " percent complete" and leaves the suffix out,
         /// so the match parses as an int. Only the first match in a line is used: "Stage 2: 45
@@ -218,6 +219,9 @@ namespace TaskLauncher
         /// </summary>
         public void frmLauncher_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono's Application.Exit raises FormClosing again on the open form.
+            if (mClosing) return;
+            mClosing = true;
 
             try
             {
