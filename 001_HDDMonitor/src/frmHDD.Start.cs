@@ -151,12 +151,10 @@ namespace HDD_Monitor
 
             try
             {
-                WqlEventQuery lAddQuery = new WqlEventQuery("SELECT * FROM __InstanceCreationEvent WITHIN 2 WHERE TargetInstance ISA 'Win32_DiskDrive'");
-                mAddHWDWatcher = new ManagementEventWatcher(lAddQuery);
+                mAddHWDWatcher = new ManagementEventWatcher("SELECT * FROM __InstanceCreationEvent WITHIN 2 WHERE TargetInstance ISA 'Win32_DiskDrive'");
                 mAddHWDWatcher.EventArrived += new EventArrivedEventHandler(addHWDWatcher_EventArrived);
                 mAddHWDWatcher.Start();
-                WqlEventQuery lRemoveQuery = new WqlEventQuery("SELECT * FROM __InstanceDeletionEvent WITHIN 2 WHERE TargetInstance ISA 'Win32_DiskDrive'");
-                mRemoveHWDWatcher = new ManagementEventWatcher(lRemoveQuery);
+                mRemoveHWDWatcher = new ManagementEventWatcher("SELECT * FROM __InstanceDeletionEvent WITHIN 2 WHERE TargetInstance ISA 'Win32_DiskDrive'");
                 mRemoveHWDWatcher.EventArrived += new EventArrivedEventHandler(removeHWDWatcher_EventArrived);
                 mRemoveHWDWatcher.Start();
             }
@@ -173,11 +171,9 @@ namespace HDD_Monitor
             tsSelfTestRefresher.Start();
             tsQueryRefreshing.Start();
 
-            if (pStartup)
-            {
-                // The hidden start still needs the form's handle for the pollers' callbacks.
-                IntPtr lHandle = Handle;
-            }
+            // The pollers hand their results to the form's thread, which needs the handle even
+            // when the window starts hidden.
+            CreateHandle();
             mLastHardwareEventTime = DateTime.Now.Ticks;
             pollHardDrives();
             return true;
