@@ -1,5 +1,6 @@
 using System;
 using System.Management;
+using System.Runtime.InteropServices;
 
 namespace HDD_Monitor
 {
@@ -15,15 +16,19 @@ namespace HDD_Monitor
     }
     
 
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct SmartCommandInParams
     {
         public uint mBufferSize;
         public IDERegs mDriveReg;
 
         public byte mDriveNumber;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] pReserved;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public uint[] pExtraReserved;
 
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
         public byte[] pBuffer;
 
         /// <summary>

@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace Tests
+{
+    /// <summary>
+    /// Reaches the forms' private members as their events do.
+    /// </summary>
+    static class Private
+    {
+        const BindingFlags ALL = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object pObject, string pName)
+        {
+            Type lType = pObject as Type ?? pObject.GetType();
+            for (; lType != null; lType = lType.BaseType)
+            {
+                FieldInfo lField = lType.GetField(pName, ALL);
+                if (lField != null)
+                    return (T)lField.GetValue(pObject is Type ? null : pObject);
+            }
+            throw new MissingFieldException(pName);
+        }
+
+        public static object Call(object pObject, string pName, params object[] pArguments)
+        {
+            Type lType = pObject as Type ?? pObject.GetType();
+            return lType.GetMethod(pName, ALL).Invoke(pObject is Type ? null : pObject, pArguments);
+        }
+
+        public static void Click(object pForm, string pControl)
+        {
+            Call(pForm, pControl + "_Click", pForm, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Pumps the form's messages until the condition holds or the time is up.
+        /// </summary>
+        public static bool WaitFor(Func<bool> pCondition, int pSeconds = 30)
+        {
+            DateTime lEnd = DateTime.Now.AddSeconds(pSeconds);
+            while (!pCondition())
+            {
+                if (DateTime.Now > lEnd)
+                    return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// The test's profile: the installer's trial mark, and a fresh data folder.
+    /// </summary>
+    static class Profile
+    {
+        public static void SetTrialMark(bool pInstalled)
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Synodex", false);
+            if (pInstalled)
+                Registry.CurrentUser.CreateSubKey(@"Software\Synodex\HDDMonitor").SetValue("Installed", "1");
+        }
+
+        public static void ClearData()
+        {
+            if (Directory.Exists(HDD_Monitor.swConfig.getWorkingDirectory()))
+                Directory.Delete(HDD_Monitor.swConfig.getWorkingDirectory(), true);
+            HDD_Monitor.swConfig.load();
+        }
+    }
+
+    /// <summary>
+    /// A drive description (the format of stubs/drives.sample.txt) made by a test, with sectors
+    /// laid out as ATA gives them.
+    /// </summary>
+    class DriveFile
+    {
+        public readonly string Path = System.IO.Path.GetTempFileName();
+        private StringBuilder mText = new StringBuilder();
+
+        public DriveFile()
+        {
+            Environment.SetEnvironmentVariable("HDDMONITOR_DRIVES", Path);
+        }
+
+        public static string Hex(byte[] pBytes)
+        {
+            return BitConverter.ToString(pBytes).Replace("-", "");
+        }
+
+        public static byte[] Identify(string pSerial, string pModel, string pFirmware)
+        {
+            byte[] lSector = new byte[512];
+            Action<int, int, string> text = (pWord, pWords, pText) =>
+            {
+                byte[] lText = Encoding.ASCII.GetBytes(pText.PadRight(pWords * 2));
+                for (int i = 0; i < pWords * 2; i += 2)
+                {
+                    lSector[pWord * 2 + i] = lText[i + 1];
+                    lSector[pWord * 2 + i + 1] = lText[i];
+                }
+            };
+            text(10, 10, pSerial);
+            text(23, 4, pFirmware);
+            text(27, 20, pModel);
+            lSector[82 * 2] = 0x01;               // SMART supported
+            lSector[84 * 2] = 0x03;               // error log and self-test supported
+            lSector[85 * 2] = 0x01;               // SMART enabled
+            lSector[108 * 2 + 1] = 0x50;          // NAA 5, OUI 00-14-EE
+            lSector[108 * 2] = 0x01;
+            lSector[109 * 2 + 1] = 0x4E;
+            lSector[109 * 2] = 0xE0;
+            return lSector;
+        }
+
+        /// <summary>
+        /// Attribute values (id, value, raw) or thresholds (id, threshold) in 12-byte entries.
+        /// </summary>
+        public static byte[] Attributes(params int[][] pEntries)
+        {
+            byte[] lSector = new byte[512];
+            lSector[0] = 0x10;
+            for (int i = 0; i < pEntries.Length; i++)
+            {
+                int lOffset = 2 + i * 12;
+                lSector[lOffset] = (byte)pEntries[i][0];
+                lSector[lOffset + 1] = 0x33;
+                lSector[lOffset + 3] = (byte)pEntries[i][1];
+                lSector[lOffset + 4] = (byte)pEntries[i][1];
+                BitConverter.GetBytes(pEntries[i][2]).CopyTo(lSector, lOffset + 5);
+            }
+            lSector[367] = 0x7B;
+            lSector[368] = 0x03;
+            lSector[370] = 0x01;
+            lSector[372] = 2;
+            return lSector;
+        }
+
+        public static byte[] Thresholds(params int[][] pEntries)
+        {
+            byte[] lSector = new byte[512];
+            lSector[0] = 0x10;
+            for (int i = 0; i < pEntries.Length; i++)
+            {
+                lSector[2 + i * 12] = (byte)pEntries[i][0];
+                lSector[3 + i * 12] = (byte)pEntries[i][1];
+            }
+            return lSector;
+        }
+
+        public DriveFile Drive(int pNumber, string pModel, string pSerial, byte[] pAttributes, byte[] pThresholds, string pExtra = "")
+        {
+            mText.AppendLine("[PHYSICALDRIVE" + pNumber + "]");
+            mText.AppendLine(@"DeviceID=\\.\PHYSICALDRIVE" + pNumber);
+            mText.AppendLine(@"PNPDeviceID=IDE\DISK" + pSerial + @"\5&0&0." + pNumber);
+            mText.AppendLine("Model=" + pModel);
+            mText.AppendLine("SerialNumber=" + pSerial);
+            mText.AppendLine("Size=500105249280");
+            mText.AppendLine("Status=OK");
+            mText.AppendLine("Identify=" + Hex(Identify(pSerial, pModel, "FW1")));
+            if (pAttributes != null)
+                mText.AppendLine("Attributes=" + Hex(pAttributes));
+            if (pThresholds != null)
+                mText.AppendLine("Thresholds=" + Hex(pThresholds));
+            mText.AppendLine("Partition=DeviceID:Disk #" + pNumber + ", Partition #0|Name:Disk #" + pNumber + ", Partition #0|Size:500105217024");
+            mText.AppendLine("Volume=Partition:Disk #" + pNumber + ", Partition #0|DeviceID:" + (char)('C' + pNumber) + ":|VolumeName:Vol" + pNumber + "|Size:500105216000|FreeSpace:250052608000|MediaType:12");
+            mText.AppendLine(pExtra);
+            File.WriteAllText(Path, mText.ToString());
+            return this;
+        }
+    }
+}
