@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -36,6 +37,37 @@ namespace Tests
         public static void Click(object pForm, string pControl)
         {
             Call(pForm, pControl + "_Click", pForm, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Drops the handlers a form subscribed to static events, as the end of the program does.
+        /// </summary>
+        public static void ClearEvents(Type pType)
+        {
+            foreach (FieldInfo lField in pType.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                if (typeof(Delegate).IsAssignableFrom(lField.FieldType))
+                    lField.SetValue(null, null);
+        }
+
+        /// <summary>
+        /// Answers the modal dialogs that open meanwhile by closing them, as a user would.
+        /// </summary>
+        public static System.Windows.Forms.Timer CloseDialogs(List<string> pClosed)
+        {
+            System.Windows.Forms.Timer lTimer = new System.Windows.Forms.Timer { Interval = 300 };
+            lTimer.Tick += delegate
+            {
+                foreach (Form lForm in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (lForm.Modal)
+                    {
+                        pClosed.Add(lForm.Text);
+                        lForm.Close();
+                    }
+                }
+            };
+            lTimer.Start();
+            return lTimer;
         }
 
         /// <summary>

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using HDD_Monitor;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program's start as Program.Main does it: new frmHDD(), then load.
+    /// </summary>
+    public class StartTests
+    {
+        static readonly byte[] THRESHOLDS = DriveFile.Thresholds(new[] { 5, 36 }, new[] { 194, 0 });
+
+        [Fact]
+        public void WithTheTrialMarkTheDriveListFills()
+        {
+            Profile.SetTrialMark(true);
+            Profile.ClearData();
+            new DriveFile().Drive(0, "FIRST DISK", "A1", DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 30 }), THRESHOLDS)
+                           .Drive(1, "SECOND DISK", "B2", DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 31 }), THRESHOLDS);
+            frmHDD lForm = new frmHDD();
+            try
+            {
+                Assert.True(lForm.load(false));
+                Assert.EndsWith(" Trial", lForm.Text);
+
+                ListView lDrives = Private.Get<ListView>(lForm, "lstHDD");
+                Assert.True(Private.WaitFor(() => lDrives.Items.Count == 2));
+                Assert.Equal("FIRST DISK", lDrives.Items[0].Text);
+            }
+            finally
+            {
+                Close(lForm);
+            }
+        }
+
+        [Fact]
+        public void WithoutTheTrialMarkLoadEndsAtTheLicenceCheck()
+        {
+            Profile.SetTrialMark(false);
+            List<string> lDialogs = new List<string>();
+            frmHDD lForm = new frmHDD();
+            Timer lAnswer = Private.CloseDialogs(lDialogs);
+            try
+            {
+                Assert.False(lForm.load(false));
+                Assert.Equal(2, lDialogs.Count);
+                Assert.Contains("Trial Expired", lDialogs[1]);
+            }
+            finally
+            {
+                lAnswer.Stop();
+                Close(lForm);
+                Profile.SetTrialMark(true);
+            }
+        }
+
+        static void Close(frmHDD pForm)
+        {
+            Private.ClearEvents(typeof(HardDriveManager));
+            Private.ClearEvents(typeof(swEmailAlert));
+            Private.ClearEvents(typeof(swCurrentVersion));
+            pForm.Dispose();
+        }
+    }
+}
