@@ -58,6 +58,8 @@ namespace Tests
 
         static void Close(frmHDD pForm)
         {
+            // The polls the start queued finish before the form goes.
+            Private.WaitFor(() => Private.Get<bool>(pForm, "mPollingComplete") && !Private.Get<bool>(pForm, "mCurrentlyQueryingHDD"));
             Private.ClearEvents(typeof(HardDriveManager));
             Private.ClearEvents(typeof(swEmailAlert));
             Private.ClearEvents(typeof(swCurrentVersion));

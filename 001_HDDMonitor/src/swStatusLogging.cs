@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using System.Data.OleDb;
+using JetStandIn;
 using System.Data;
 using System.IO;
 
