@@ -1,13 +1,16 @@
 #!/usr/bin/env bash
 # Builds the monitor, the task launcher and the tests, then runs every test under Xvfb with a
-# fresh profile (HOME) so that no test sees the user's settings, registry or status log.
+# fresh profile (HOME) so that no test sees the user's settings, registry or status log. The
+# runner is started from the tests' folder, so the program's start-up folder holds the task
+# launcher as it does beside the monitor; stubs/bin stands in for the Windows tools.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/Tests.csproj -nologo -v q
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 profile=$(mktemp -d)
+cp "$packages"/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/net48/
 set +e
-HOME="$profile" xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+HOME="$profile" PATH="$PWD/stubs/bin:$PATH" xvfb-run -a mono tests/bin/Debug/net48/xunit.console.exe \
     tests/bin/Debug/net48/Tests.dll -noshadow -parallel none | tee "$profile/results.txt"
 status=${PIPESTATUS[0]}
 set -e
