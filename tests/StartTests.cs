@@ -67,8 +67,8 @@ namespace Tests
             }
             typeof(frmHDD).GetField("mForceClose", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(pForm, true);
             pForm.Close();
-            Private.Get<System.Management.ManagementEventWatcher>(pForm, "mAddHWDWatcher").Stop();
-            Private.Get<System.Management.ManagementEventWatcher>(pForm, "mRemoveHWDWatcher").Stop();
+            Private.Get<System.Management.ManagementEventWatcher>(pForm, "mAddHWDWatcher")?.Stop();
+            Private.Get<System.Management.ManagementEventWatcher>(pForm, "mRemoveHWDWatcher")?.Stop();
             Private.ClearEvents(typeof(HardDriveManager));
             Private.ClearEvents(typeof(swEmailAlert));
             Private.ClearEvents(typeof(swCurrentVersion));

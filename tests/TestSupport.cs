@@ -171,7 +171,7 @@ namespace Tests
             lSector[368] = 0x03;
             lSector[370] = 0x01;
             lSector[372] = 2;
-            return lSector;
+            return Checksum(lSector);
         }
 
         public static byte[] Thresholds(params int[][] pEntries)
@@ -183,7 +183,16 @@ namespace Tests
                 lSector[2 + i * 12] = (byte)pEntries[i][0];
                 lSector[3 + i * 12] = (byte)pEntries[i][1];
             }
-            return lSector;
+            return Checksum(lSector);
+        }
+
+        static byte[] Checksum(byte[] pSector)
+        {
+            byte lSum = 0;
+            for (int i = 0; i < 511; i++)
+                lSum += pSector[i];
+            pSector[511] = (byte)(0x100 - lSum);
+            return pSector;
         }
 
         public DriveFile Drive(int pNumber, string pModel, string pSerial, byte[] pAttributes, byte[] pThresholds, string pExtra = "")
