@@ -11,7 +11,7 @@ profile=$(mktemp -d)
 cp "$packages"/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/net48/
 set +e
 HOME="$profile" PATH="$PWD/stubs/bin:$PATH" xvfb-run -a mono tests/bin/Debug/net48/xunit.console.exe \
-    tests/bin/Debug/net48/Tests.dll -noshadow -parallel none | tee "$profile/results.txt"
+    tests/bin/Debug/net48/Tests.dll -noshadow -noappdomain -parallel none | tee "$profile/results.txt"
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' "$profile/results.txt" | tail -1)

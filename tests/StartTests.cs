@@ -58,21 +58,7 @@ namespace Tests
 
         static void Close(frmHDD pForm)
         {
-            // The polls the start queued finish before the form goes; closing it as Shutdown does
-            // stops its hardware watchers.
-            for (int i = 0; i < 2; i++)
-            {
-                Private.WaitFor(() => Private.Get<bool>(pForm, "mPollingComplete") && !Private.Get<bool>(pForm, "mCurrentlyQueryingHDD"));
-                Private.WaitFor(() => false, 1);
-            }
-            typeof(frmHDD).GetField("mForceClose", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(pForm, true);
-            pForm.Close();
-            Private.Get<System.Management.ManagementEventWatcher>(pForm, "mAddHWDWatcher")?.Stop();
-            Private.Get<System.Management.ManagementEventWatcher>(pForm, "mRemoveHWDWatcher")?.Stop();
-            Private.ClearEvents(typeof(HardDriveManager));
-            Private.ClearEvents(typeof(swEmailAlert));
-            Private.ClearEvents(typeof(swCurrentVersion));
-            pForm.Dispose();
+            Window.Close(pForm);
         }
     }
 }

@@ -62,7 +62,11 @@ namespace Tests
                     if (lForm.Modal)
                     {
                         pClosed.Add(lForm.Text);
-                        lForm.Close();
+                        Button lYes = lForm.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                        if (lYes != null)
+                            lYes.PerformClick();
+                        else
+                            lForm.Close();
                     }
                 }
             };
@@ -84,6 +88,81 @@ namespace Tests
                 System.Threading.Thread.Sleep(20);
             }
             return true;
+        }
+    }
+
+    /// <summary>
+    /// The main window started as Program.Main starts it, on a description of a healthy and a
+    /// worn drive, and closed as Shutdown closes it.
+    /// </summary>
+    static class Window
+    {
+        static readonly byte[] SelfTestLog = new byte[512];
+
+        static Window()
+        {
+            SelfTestLog[2] = 1;       // a short self-test that completed, the first of the log
+            SelfTestLog[508] = 1;
+        }
+
+        static string Hex(byte[] pBytes) { return DriveFile.Hex(pBytes); }
+
+        public static readonly byte[] WORN = DriveFile.Attributes(new[] { 5, 95, 50 }, new[] { 194, 30, 70 }, new[] { 9, 70, 26000 });
+
+        public static HDD_Monitor.frmHDD Start(DriveFile pDrives = null)
+        {
+            Profile.SetTrialMark(true);
+            Profile.ClearData();
+            if (pDrives == null)
+                new DriveFile().Drive(0, "HEALTHY DISK", "H001", DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 35 }), DriveFile.Thresholds(new[] { 5, 36 }, new[] { 194, 0 }), "SelfTestLog=" + Hex(SelfTestLog))
+                               .Drive(1, "WORN DISK", "W002", WORN, DriveFile.Thresholds(new[] { 5, 36 }, new[] { 194, 0 }));
+            HDD_Monitor.frmHDD lForm = new HDD_Monitor.frmHDD();
+            Xunit.Assert.True(lForm.load(false));
+            lForm.Show();
+            ListView lDrives = Private.Get<ListView>(lForm, "lstHDD");
+            Xunit.Assert.True(Private.WaitFor(() => lDrives.Items.Count > 0 && Idle(lForm)));
+            return lForm;
+        }
+
+        /// <summary>
+        /// No poll is under way.
+        /// </summary>
+        public static bool Idle(HDD_Monitor.frmHDD pForm)
+        {
+            return Private.Get<bool>(pForm, "mPollingComplete") && !Private.Get<bool>(pForm, "mCurrentlyQueryingHDD");
+        }
+
+        public static void Select(HDD_Monitor.frmHDD pForm, int pDrive)
+        {
+            ListView lDrives = Private.Get<ListView>(pForm, "lstHDD");
+            foreach (ListViewItem lItem in lDrives.Items)
+                lItem.Selected = lItem.Index == pDrive;
+            Xunit.Assert.True(Private.WaitFor(() => Private.Get<HDD_Monitor.HardDrive>(pForm, "mSelectedHDD")?.PNPDeviceID == ((HDD_Monitor.HardDrive)lDrives.Items[pDrive].Tag).PNPDeviceID));
+            Private.WaitFor(() => false, 1);
+            Xunit.Assert.True(Private.WaitFor(() => Idle(pForm)));
+        }
+
+        public static void Close(HDD_Monitor.frmHDD pForm)
+        {
+            // The polls the start queued finish before the form goes; closing it as Shutdown does
+            // stops its hardware watchers.
+            for (int i = 0; i < 2; i++)
+            {
+                Private.WaitFor(() => Idle(pForm));
+                Private.WaitFor(() => false, 1);
+            }
+            typeof(HDD_Monitor.frmHDD).GetField("mForceClose", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pForm, true);
+            pForm.Close();
+            Private.Get<System.Management.ManagementEventWatcher>(pForm, "mAddHWDWatcher")?.Stop();
+            Private.Get<System.Management.ManagementEventWatcher>(pForm, "mRemoveHWDWatcher")?.Stop();
+            Private.ClearEvents(typeof(HDD_Monitor.HardDriveManager));
+            Private.ClearEvents(typeof(HDD_Monitor.swEmailAlert));
+            Private.ClearEvents(typeof(HDD_Monitor.swCurrentVersion));
+            foreach (Form lForm in new List<Form>(Application.OpenForms.Cast<Form>()))
+                lForm.Dispose();
+            // Mono's NotifyIcon does not join its container, so the form's Dispose leaves it.
+            Private.Get<NotifyIcon>(pForm, "notifyIcon").Dispose();
+            pForm.Dispose();
         }
     }
 

@@ -52,6 +52,12 @@ namespace HDD_Monitor
                 //    on the worst status of the hard drives
                 lock (mLock)
                 {
+                    // The rows, their labels and badges, and the tray's drive items are made anew.
+                    lstHDD.Items.Clear();
+                    lstHDD.Controls.Clear();
+                    mTemperatureLabels.Clear();
+                    while (ctxIconClick.Items.Count > 4) ctxIconClick.Items.RemoveAt(4);
+
                     // === Change List View Items Based On Hard Drives ==
                     for (int i = 0; i < eHardDrives.Count; i++)
                     {

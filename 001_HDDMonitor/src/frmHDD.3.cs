@@ -869,7 +869,9 @@ namespace HDD_Monitor
 
             if (File.Exists(lsHelpFile))
             {
-                System.Diagnostics.Process.Start(lsHelpFile);
+                // Where the shell can't open a document itself (Mono), the desktop's opener does.
+                try { System.Diagnostics.Process.Start(lsHelpFile); }
+                catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + lsHelpFile + "\""); }
             }
             else
             {

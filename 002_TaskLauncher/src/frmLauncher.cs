@@ -289,8 +289,10 @@ namespace TaskLauncher
             try
             {
                 mTask.Start();
-                // Caps the task's maximum working set at its minimum working set.
-                mTask.MaxWorkingSet = mTask.MinWorkingSet;
+                // Caps the task's maximum working set at its minimum working set. A task that has
+                // already finished (diskperf and lodctr are quick) has none to cap.
+                try { mTask.MaxWorkingSet = mTask.MinWorkingSet; }
+                catch (InvalidOperationException) { }
 
                 if (mImmediateExit)
                 {
@@ -302,12 +304,16 @@ namespace TaskLauncher
                     tsCheckForExit.Start();
 
                     //Try to set process priority
+                    try
+                    {
                     if (mPriority == "0") { mTask.PriorityClass = ProcessPriorityClass.BelowNormal; }
                     else if (mPriority == "1") { mTask.PriorityClass = ProcessPriorityClass.Normal; }
                     else if (mPriority == "2") { mTask.PriorityClass = ProcessPriorityClass.AboveNormal; }
                     else if (mPriority == "3") { mTask.PriorityClass = ProcessPriorityClass.High; }
                     else if (mPriority == "4") { mTask.PriorityClass = ProcessPriorityClass.RealTime; }
                     else { mTask.PriorityClass = ProcessPriorityClass.Normal; }
+                    }
+                    catch (InvalidOperationException) { }
 
                     // Asynchronous reads may only begin after Start. Their callbacks arrive on
                     // other threads, which is why the output and close paths marshal through
