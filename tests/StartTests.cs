@@ -56,6 +56,24 @@ namespace Tests
             }
         }
 
+        [Theory]
+        [InlineData("PredictFailure=1", "Status - Predicted to Fail", 3)]
+        [InlineData("", "Status - OK", 1)]
+        public void WorstStatusChoosesTheIconAndTitle(string pSecondDrive, string pTitle, int pIcon)
+        {
+            byte[] lAttributes = DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 30 });
+            frmHDD lForm = Window.Start(new DriveFile().Drive(0, "FIRST DISK", "A1", lAttributes, THRESHOLDS).Drive(1, "SECOND DISK", "B2", lAttributes, THRESHOLDS, pSecondDrive));
+            try
+            {
+                Assert.StartsWith(pTitle, lForm.Text);
+                Assert.Same(Private.Get<System.Drawing.Icon[]>(lForm, "mLargeIcons")[pIcon], lForm.Icon);
+            }
+            finally
+            {
+                Close(lForm);
+            }
+        }
+
         static void Close(frmHDD pForm)
         {
             Window.Close(pForm);

@@ -127,6 +127,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AccessMethodChosenFromTheDrivesMenuIsKeptAfterTheNextPoll()
+        {
+            Window.Select(mForm, 1);
+
+            Click("mnuAccessMethod", Control<ToolStripMenuItem>("mnuAccessMethodWMI"));
+            Click("mnuRefresh");
+
+            Assert.True(Private.WaitFor(() => Window.Idle(mForm) && ((HardDrive)Control<ListView>("lstHDD").Items[1].Tag).CurrentAccessMode == (int)HardDrive.DriveAccessMode.WMI));
+            Assert.Equal((int)HardDrive.DriveAccessMode.ATA, ((HardDrive)Control<ListView>("lstHDD").Items[0].Tag).CurrentAccessMode);
+        }
+
+        [Fact]
         public void TemperatureGraphFillsAndClears()
         {
             Window.Select(mForm, 1);
