@@ -139,6 +139,26 @@ namespace Tests
         }
 
         [Fact]
+        public void AlertHistoryListsTheWarningsAndDeleteAndResetRemoveThem()
+        {
+            Window.Select(mForm, 1);
+
+            Click("tsViewAlerts");
+
+            Form lHistory = Opened<frmAlertHistory>();
+            DataGridView lAlerts = Private.Get<DataGridView>(lHistory, "dgAlerts");
+            int lCount = lAlerts.Rows.Count;
+            Assert.True(lCount >= 2);
+            DataGridViewColumn lDelete = Private.Get<DataGridViewColumn>(lHistory, "Delete");
+            Private.Call(lHistory, "dgAlerts_CellClick", lAlerts, new DataGridViewCellEventArgs(lDelete.Index, 0));
+            Assert.Equal(lCount - 1, lAlerts.Rows.Count);
+
+            Click("tsResetAlert");
+            Private.Call(lHistory, "refreshGrid");
+            Assert.Empty(lAlerts.Rows);
+        }
+
+        [Fact]
         public void TemperatureGraphFillsAndClears()
         {
             Window.Select(mForm, 1);

@@ -100,7 +100,15 @@ namespace JetStandIn
         {
             using (SqliteCommand lCommand = mCommand.toSqlite())
             using (SqliteDataAdapter lAdapter = new SqliteDataAdapter(lCommand))
+            {
+                // Jet's INTEGER and COUNTER are 32-bit, SQLite's integers 64-bit.
+                lAdapter.FillSchema(pDataSet, SchemaType.Source);
+                foreach (DataTable lTable in pDataSet.Tables)
+                    foreach (DataColumn lColumn in lTable.Columns)
+                        if (lColumn.DataType == typeof(long))
+                            lColumn.DataType = typeof(int);
                 return lAdapter.Fill(pDataSet);
+            }
         }
 
         public void Dispose() { }
