@@ -927,7 +927,8 @@ namespace HDD_Monitor
                         // http or https URI. Any other value is ignored without a message.
                         if (Uri.TryCreate(e.mUpdateURL, UriKind.Absolute, out lUpdateUri) && (lUpdateUri.Scheme == Uri.UriSchemeHttp || lUpdateUri.Scheme == Uri.UriSchemeHttps))
                         {
-                            System.Diagnostics.Process.Start(lUpdateUri.AbsoluteUri);
+                            try { System.Diagnostics.Process.Start(lUpdateUri.AbsoluteUri); }
+                            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + lUpdateUri.AbsoluteUri + "\""); }
                         }
                     }
                 }
