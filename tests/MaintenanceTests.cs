@@ -15,7 +15,7 @@ namespace Tests
 
         public MaintenanceTests()
         {
-            new StatusLogTests();
+            Profile.ClearStatusLog();
             new DriveFile().Drive(0, "ONLY DISK", "O1", DriveFile.Attributes(new[] { 194, 100, 30 }), DriveFile.Thresholds(new[] { 194, 0 }));
             // Not within a minute's end, so the time set is still the time when the tasks look.
             while (DateTime.Now.Second > 50)

@@ -15,7 +15,7 @@ namespace Tests
 
         public MonitoringRuleTests()
         {
-            new StatusLogTests();
+            Profile.ClearStatusLog();
         }
 
         [Fact]

@@ -80,7 +80,7 @@ namespace Tests
         [Fact]
         public void WarningDriveSendsItsStatusAlertMail()
         {
-            new StatusLogTests();
+            Profile.ClearStatusLog();
             int lPort = FreePort();
             StringBuilder lMail = new StringBuilder();
             Process lServer = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:" + lPort) { UseShellExecute = false, RedirectStandardOutput = true });

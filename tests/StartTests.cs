@@ -31,7 +31,7 @@ namespace Tests
             }
             finally
             {
-                Close(lForm);
+                Window.Close(lForm);
             }
         }
 
@@ -51,7 +51,7 @@ namespace Tests
             finally
             {
                 lAnswer.Stop();
-                Close(lForm);
+                Window.Close(lForm);
                 Profile.SetTrialMark(true);
             }
         }
@@ -70,13 +70,8 @@ namespace Tests
             }
             finally
             {
-                Close(lForm);
+                Window.Close(lForm);
             }
-        }
-
-        static void Close(frmHDD pForm)
-        {
-            Window.Close(pForm);
         }
     }
 }

@@ -14,14 +14,7 @@ namespace Tests
 
         public StatusLogTests()
         {
-            Profile.ClearData();
-            Directory.CreateDirectory(swConfig.getWorkingDirectory());
-            swStatusLogging.setDBPathAsWorkingDirectory();
-            swStatusLogging.copyDBToUsersDocuments(Path.GetDirectoryName(typeof(swConfig).Assembly.Location));
-            swStatusLogging.CheckAndCreateGenericTable();
-            swStatusLogging.CheckAndCreateTaskTable();
-            swStatusLogging.CheckAndCreateHistoryTable();
-            swStatusLogging.CheckAndCreateAccessMethodTable();
+            Profile.ClearStatusLog();
         }
 
         [Fact]

@@ -184,6 +184,21 @@ namespace Tests
                 Directory.Delete(HDD_Monitor.swConfig.getWorkingDirectory(), true);
             HDD_Monitor.swConfig.load();
         }
+
+        /// <summary>
+        /// A fresh data folder with the status log set up as load() sets it up.
+        /// </summary>
+        public static void ClearStatusLog()
+        {
+            ClearData();
+            Directory.CreateDirectory(HDD_Monitor.swConfig.getWorkingDirectory());
+            HDD_Monitor.swStatusLogging.setDBPathAsWorkingDirectory();
+            HDD_Monitor.swStatusLogging.copyDBToUsersDocuments(System.IO.Path.GetDirectoryName(typeof(HDD_Monitor.swConfig).Assembly.Location));
+            HDD_Monitor.swStatusLogging.CheckAndCreateGenericTable();
+            HDD_Monitor.swStatusLogging.CheckAndCreateTaskTable();
+            HDD_Monitor.swStatusLogging.CheckAndCreateHistoryTable();
+            HDD_Monitor.swStatusLogging.CheckAndCreateAccessMethodTable();
+        }
     }
 
     /// <summary>
