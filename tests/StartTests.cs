@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using HDD_Monitor;
 using Xunit;
@@ -13,16 +14,28 @@ namespace Tests
         static readonly byte[] THRESHOLDS = DriveFile.Thresholds(new[] { 5, 36 }, new[] { 194, 0 });
 
         [Fact]
-        public void WithTheTrialMarkTheDriveListFills()
+        public void WithTheTrialMarkTheTrialWindowShowsTheTimeLeftAndContinueFillsTheDriveList()
         {
             Profile.SetTrialMark(true);
             Profile.ClearData();
             new DriveFile().Drive(0, "FIRST DISK", "A1", DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 30 }), THRESHOLDS)
                            .Drive(1, "SECOND DISK", "B2", DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 31 }), THRESHOLDS);
             frmHDD lForm = new frmHDD();
+            string lPrompt = null;
+            Timer lContinue = new Timer { Interval = 300 };
+            lContinue.Tick += delegate
+            {
+                frmTrial lTrial = Application.OpenForms.OfType<frmTrial>().FirstOrDefault(f => f.Modal);
+                if (lTrial == null)
+                    return;
+                lPrompt = Private.Get<RichTextBox>(lTrial, "txtPrompt").Text;
+                Private.Get<Button>(lTrial, "btnContinueExit").PerformClick();
+            };
+            lContinue.Start();
             try
             {
                 Assert.True(lForm.load(false));
+                Assert.Contains("You have 13 days 23 hours remaining", lPrompt);
                 Assert.EndsWith(" Trial", lForm.Text);
 
                 ListView lDrives = Private.Get<ListView>(lForm, "lstHDD");
@@ -31,6 +44,7 @@ namespace Tests
             }
             finally
             {
+                lContinue.Stop();
                 Window.Close(lForm);
             }
         }
@@ -59,7 +73,7 @@ namespace Tests
         [Theory]
         [InlineData("PredictFailure=1", "Status - Predicted to Fail", 3)]
         [InlineData("", "Status - OK", 1)]
-        public void WorstStatusChoosesTheIconAndTitle(string pSecondDrive, string pTitle, int pIcon)
+        public void WorstStatusChoosesTheIconTitleAndWhetherTheToastStaysOpen(string pSecondDrive, string pTitle, int pIcon)
         {
             byte[] lAttributes = DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 30 });
             frmHDD lForm = Window.Start(new DriveFile().Drive(0, "FIRST DISK", "A1", lAttributes, THRESHOLDS).Drive(1, "SECOND DISK", "B2", lAttributes, THRESHOLDS, pSecondDrive));
@@ -67,6 +81,9 @@ namespace Tests
             {
                 Assert.StartsWith(pTitle, lForm.Text);
                 Assert.Same(Private.Get<System.Drawing.Icon[]>(lForm, "mLargeIcons")[pIcon], lForm.Icon);
+                // A predicted failure asks for a toast that stays; the weekly one closes itself.
+                tstStatus lToast = Application.OpenForms.OfType<tstStatus>().Single();
+                Assert.Equal(pIcon != 3, Private.Get<Timer>(lToast, "tsHideForm").Enabled);
             }
             finally
             {

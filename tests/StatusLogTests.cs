@@ -1,5 +1,7 @@
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using HDD_Monitor;
 using Xunit;
 
@@ -64,6 +66,32 @@ namespace Tests
             swStatusLogging.addAccessMethod("PNP1", (int)HardDrive.DriveAccessMode.WMI);
 
             Assert.Equal((int)HardDrive.DriveAccessMode.WMI, swStatusLogging.getAccessMethod("PNP1"));
+        }
+
+        [Fact]
+        public void DamagedLogIsReportedAsFromTheTaskCheckThatReadIt()
+        {
+            File.WriteAllText(Path.Combine(swConfig.getWorkingDirectory(), "StatusLog.mdb"), "not a database");
+            string lSource = null;
+            Timer lReport = new Timer { Interval = 300 };
+            lReport.Tick += delegate
+            {
+                frmCustomException lBox = Application.OpenForms.OfType<frmCustomException>().FirstOrDefault(f => f.Modal);
+                if (lBox == null)
+                    return;
+                lSource = Private.Get<swCustomException>(lBox, "mException").Source;
+                lBox.Close();
+            };
+            lReport.Start();
+            try
+            {
+                Assert.Equal((int)swStatusLogging.StatusLogged.LoggedTwice, swStatusLogging.alreadyLoggedTask("C:", "2026-12", swTaskManager.mDefragTaskType, 1));
+            }
+            finally
+            {
+                lReport.Stop();
+            }
+            Assert.Equal("alreadyLoggedTask", lSource);
         }
 
         [Fact]

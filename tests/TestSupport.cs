@@ -109,15 +109,22 @@ namespace Tests
 
         public static readonly byte[] WORN = DriveFile.Attributes(new[] { 5, 95, 50 }, new[] { 194, 30, 70 }, new[] { 9, 70, 26000 });
 
-        public static HDD_Monitor.frmHDD Start(DriveFile pDrives = null)
+        /// <summary>
+        /// Starts the window; the trial window that load shows is answered with Continue. A
+        /// restart keeps the profile's settings.
+        /// </summary>
+        public static HDD_Monitor.frmHDD Start(DriveFile pDrives = null, bool pRestart = false)
         {
             Profile.SetTrialMark(true);
-            Profile.ClearData();
+            if (!pRestart)
+                Profile.ClearData();
             if (pDrives == null)
                 new DriveFile().Drive(0, "HEALTHY DISK", "H001", DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 35 }), DriveFile.Thresholds(new[] { 5, 36 }, new[] { 194, 0 }), "SelfTestLog=" + Hex(SelfTestLog))
                                .Drive(1, "WORN DISK", "W002", WORN, DriveFile.Thresholds(new[] { 5, 36 }, new[] { 194, 0 }));
             HDD_Monitor.frmHDD lForm = new HDD_Monitor.frmHDD();
+            System.Windows.Forms.Timer lContinue = Private.CloseDialogs(new List<string>());
             Xunit.Assert.True(lForm.load(false));
+            lContinue.Stop();
             lForm.Show();
             ListView lDrives = Private.Get<ListView>(lForm, "lstHDD");
             Xunit.Assert.True(Private.WaitFor(() => lDrives.Items.Count > 0 && Idle(lForm)));

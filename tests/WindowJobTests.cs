@@ -159,15 +159,87 @@ namespace Tests
         }
 
         [Fact]
-        public void TemperatureGraphFillsAndClears()
+        public void LargeWindowHoldsTheTemperatureGraphAndItsClearAllEmptiesIt()
         {
             Window.Select(mForm, 1);
             swLineGraph lGraph = Control<swLineGraph>("lgTemperature");
+            Button lClear = Control<Button>("btnClearTemperature");
             Assert.Contains(lGraph.GetGraphPoints(), p => p.Y == 70);
+            Assert.True(Control<GroupBox>("grpDrives").Width > 518 && Control<GroupBox>("grpCurrentDrive").Height > 145);
+            Control<TabControl>("tabHost").SelectedTab = Control<TabPage>("tabTemperature");
+            Assert.True(lClear.Bottom <= Control<TabPage>("tabTemperature").ClientSize.Height);
 
-            Click("btnClearTemperature");
+            lClear.PerformClick();
 
-            Assert.Empty(lGraph.GetGraphPoints());
+            Assert.Equal("", lGraph.GetGraphPointsAsString(false));
+        }
+
+        [Fact]
+        public void FahrenheitAndTheLimitSavedInOptionsHoldAfterARestart()
+        {
+            Window.Close(mForm);
+            swConfig.setUseFahrenheit(true);
+            swConfig.setMonitorTemperature(true);
+            swConfig.setMaxTemperature(50);
+            swConfig.save();
+
+            mForm = Window.Start(null, true);
+            Window.Select(mForm, 1);
+
+            swLineGraph lGraph = Control<swLineGraph>("lgTemperature");
+            Assert.Contains("158°F", lGraph.GetGraphPointsAsString(false));
+            Assert.True(lGraph.UseMaxValueY);
+            Assert.Equal(122, lGraph.MaxValueY);
+        }
+
+        [Fact]
+        public void ShutdownStopsTheDiskCountersSoTheProcessCanEnd()
+        {
+            Private.Call(mForm, "lnkEnableDiskUsage_LinkClicked", mForm, null);
+            System.Threading.Thread lCounters = Private.Get<System.Threading.Thread>(typeof(swDiskMonitor), "mUpdateThread");
+
+            Click("mnuShutdown");
+
+            Assert.True(mForm.IsDisposed);
+            Assert.True(lCounters.Join(5000));
+        }
+
+        [Fact]
+        public void DisableSmartShowsItUnavailableAndEnableBringsTheDataBack()
+        {
+            Control<TabControl>("tabHost").SelectedTab = Control<TabPage>("tabSmartInfo");
+            Window.Select(mForm, 0);
+
+            Click("mnuDisableSmart");
+            Assert.True(Private.WaitFor(() => Window.Idle(mForm) && Control<swHeader>("lblSmartUnavailable").Visible));
+            Assert.Contains("SmartEnabled=0", File.ReadAllText(Environment.GetEnvironmentVariable("HDDMONITOR_DRIVES")));
+
+            Click("mnuEnableSmart");
+            Assert.True(Private.WaitFor(() => Window.Idle(mForm) && Control<DataGridView>("grdSMART").Visible && Control<DataGridView>("grdSMART").Rows.Count > 0));
+        }
+
+        [Fact]
+        public void AbortSelfTestLeavesTheTestAbortedByTheHost()
+        {
+            Window.Select(mForm, 0);
+            ComboBox lTests = Control<ComboBox>("cmbSelfTest");
+            lTests.SelectedIndex = lTests.Items.IndexOf("Short Self Test");
+            Click("btnStartSelfTest");
+
+            Click("btnAbortSelfTest");
+
+            Assert.True(Private.WaitFor(() => Control<Label>("lblCurrentSelfTestStatus").Text == "Aborted by the Host."));
+        }
+
+        [Fact]
+        public void TabChosenDuringADrivesQueryShowsTheBusyIcon()
+        {
+            typeof(frmHDD).GetField("mCurrentlyQueryingHDD", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mForm, true);
+
+            Control<TabControl>("tabHost").SelectedTab = Control<TabPage>("tabSmartLog");
+
+            Assert.Equal(1, Control<TabPage>("tabSmartLog").ImageIndex);
+            Assert.Equal(-1, Control<TabPage>("tabGeneralInfo").ImageIndex);
         }
 
         [Fact]
@@ -243,9 +315,10 @@ namespace Tests
         [Fact]
         public void TrialShowsTheTimeLeftAndRefusesAnInvalidKey()
         {
+            using (frmAbout lAbout = new frmAbout())
+                Assert.Equal("Trial: 13 days 23 hours remaining", Private.Get<Label>(lAbout, "lblLicence").Text);
             using (frmTrial lTrial = new frmTrial(false))
             {
-                Assert.Contains("remaining to evaluate", Private.Get<RichTextBox>(lTrial, "txtPrompt").Text);
                 Private.Get<TextBox>(lTrial, "txtKey").Text = "DXZ-0000-0000-0000";
                 Private.Click(lTrial, "btnRegister");
                 Assert.Contains("Invalid Serial Key", mDialogs);

@@ -2057,13 +2057,13 @@ namespace HDD_Monitor
 
 
         // Command to start a self test on this drive.
-        // pSelfTestType expects a 0 for short test, 1 for extended test, 2 for conveyance test, 3 for abort test.
+        // pSelfTestType is the test's code: 0 offline collection, 1 short, 2 extended, 3 conveyance, 127 abort.
         public void StartSelfTest(byte pSelfTestType)
         {
             lock (mLock)
             {
-                // Types 0 to 3 are passed to the access class unchanged. Any other value does
-                // nothing. WMI_SCSI and None do nothing as well, and no error is reported in
+                // Types 0 to 3 and 127 are passed to the access class unchanged. Any other value
+                // does nothing. WMI_SCSI and None do nothing as well, and no error is reported in
                 // either case. SelfTestStarted is not set here, and exceptions from the access
                 // class are not caught.
                 if (pSelfTestType == 0)
@@ -2149,31 +2149,31 @@ namespace HDD_Monitor
                         swSmartDriveAlternate.getReference().startSmartTest(PNPDeviceID, 2);
                     }
                 }
-                else if (pSelfTestType == 3)
+                else if (pSelfTestType == 3 || pSelfTestType == 127)
                 {
                     if (CurrentAccessMode == (int)DriveAccessMode.ATA)
                     {
-                        swSmartDriveATA.getReference().startSmartTest(DeviceID, 3);
+                        swSmartDriveATA.getReference().startSmartTest(DeviceID, pSelfTestType);
                     }
                     else if (CurrentAccessMode == (int)DriveAccessMode.ATAPassthrough)
                     {
-                        swSmartDriveATAPassthrough.getReference().startSmartTest(DeviceID, 3);
+                        swSmartDriveATAPassthrough.getReference().startSmartTest(DeviceID, pSelfTestType);
                     }
                     else if (CurrentAccessMode == (int)DriveAccessMode.SCSItoATA)
                     {
-                        swSmartDriveSCSItoATA.getReference().startSmartTest(DeviceID, 3);
+                        swSmartDriveSCSItoATA.getReference().startSmartTest(DeviceID, pSelfTestType);
                     }
                     else if (CurrentAccessMode == (int)DriveAccessMode.SCSItoATA_SunPlus)
                     {
-                        swSmartDriveSCSItoATA_SunPlus.getReference().startSmartTest(DeviceID, 3);
+                        swSmartDriveSCSItoATA_SunPlus.getReference().startSmartTest(DeviceID, pSelfTestType);
                     }
                     else if (CurrentAccessMode == (int)DriveAccessMode.WMI)
                     {
-                        swSmartDriveWMI.getReference().startSmartTest(PNPDeviceID, 3);
+                        swSmartDriveWMI.getReference().startSmartTest(PNPDeviceID, pSelfTestType);
                     }
                     else if (CurrentAccessMode == (int)DriveAccessMode.Alternate)
                     {
-                        swSmartDriveAlternate.getReference().startSmartTest(PNPDeviceID, 3);
+                        swSmartDriveAlternate.getReference().startSmartTest(PNPDeviceID, pSelfTestType);
                     }
                 }
             }

@@ -257,6 +257,7 @@ namespace HDD_Monitor
                     {
                         mForceClose = true;
                         Visible = true;
+                        Close();
                         Application.Exit();
                     }
                     else

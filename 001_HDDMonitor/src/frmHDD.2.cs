@@ -20,6 +20,9 @@ namespace HDD_Monitor
         /// </summary>
         private void queryDevices_EventHandler(List<HardDrive> eHardDrives, bool eShowStatusToast, bool eAutoCloseToast)
         {
+            // A result that comes after the program has closed the window is dropped.
+            if (!IsHandleCreated)
+                return;
             // This call was made by a background thread and needs to be changed to
             // run on the UI-thread
             if (lstHDD.InvokeRequired)
@@ -39,8 +42,9 @@ namespace HDD_Monitor
                 const int statusPredictedFailure = 3;
                 const int statusSevereWarning = 4;
 
-                // Status Toast Setup
+                // Status Toast Setup; a poll that raised an alert asks for the toast as Refresh does.
                 swToastStatus statusToast = new swToastStatus();
+                if (eShowStatusToast) mShowToastStatus = true;
 
                 // Other variables
                 bool showExclaimationIcon = false;
@@ -54,7 +58,7 @@ namespace HDD_Monitor
                 {
                     // The rows, their labels and badges, and the tray's drive items are made anew.
                     lstHDD.Items.Clear();
-                    lstHDD.Controls.Clear();
+                    while (lstHDD.Controls.Count > 0) lstHDD.Controls[0].Dispose();
                     mTemperatureLabels.Clear();
                     while (ctxIconClick.Items.Count > 4) ctxIconClick.Items.RemoveAt(4);
 

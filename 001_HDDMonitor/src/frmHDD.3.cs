@@ -694,6 +694,68 @@ namespace HDD_Monitor
         }
 
         /// <summary>
+        /// Applies the settings the window shows: the temperature graph's limit line, points,
+        /// unit and axis label, and the large or normal window size. The start and the Options
+        /// both use it.
+        /// </summary>
+        private void applyDisplaySettings()
+        {
+            if (swConfig.getMonitorTemperature())
+            {
+                lgTemperature.UseMaxValueY = true;
+
+                // The limit is stored in Celsius and converted when the graph shows
+                // Fahrenheit, so the red line matches the axis units.
+                int liMaxTemperature = swConfig.getMaxTemperature();
+
+                if (swConfig.getUseFahrenheit())
+                {
+                    liMaxTemperature = swConvertMetric.CelsiusToFahrenheit(liMaxTemperature);
+                }
+
+                lgTemperature.MaxValueY = liMaxTemperature;
+            }
+            else
+            {
+                lgTemperature.UseMaxValueY = false;
+            }
+
+            lock (mLock)
+            {
+                // The graph points are reloaded so that earlier readings are redrawn under
+                // any new unit or limit setting.
+                lgTemperature.StartXScaleAtFirstEntry = swMonitorTemperature.GetStartedCuttingOffValues();
+
+                if (mSelectedHDD != null)
+                {
+                    lgTemperature.SetGraphPoints(swMonitorTemperature.GetTemperaturePoints(mSelectedHDD.SerialNumber));
+                }
+            }
+
+            if (swConfig.getLargeWindow())
+            {
+                this.Height = mLargeWindowHeight;
+                this.Width = mLargeWindowWidth;
+            }
+            else
+            {
+                this.Height = mNormalWindowHeight;
+                this.Width = mNormalWindowWidth;
+            }
+
+            if (swConfig.getUseFahrenheit())
+            {
+                lgTemperature.ToolTipUnits = "°F";
+                lgTemperature.YAxisLabel = "Temperature (°F)";
+            }
+            else
+            {
+                lgTemperature.ToolTipUnits = "°C";
+                lgTemperature.YAxisLabel = "Temperature (°C)";
+            }
+        }
+
+        /// <summary>
         /// This method displays the Options window.
         /// </summary>
         /// <param name="sender">The object raising the event.</param>
@@ -755,59 +817,7 @@ namespace HDD_Monitor
                             grdDeviceIdentity.Visible = false;
                         }
                     }
-                    if (swConfig.getMonitorTemperature())
-                    {
-                        lgTemperature.UseMaxValueY = true;
-
-                        // The limit is stored in Celsius and converted when the graph shows
-                        // Fahrenheit, so the red line matches the axis units.
-                        int liMaxTemperature = swConfig.getMaxTemperature();
-
-                        if (swConfig.getUseFahrenheit())
-                        {
-                            liMaxTemperature = swConvertMetric.CelsiusToFahrenheit(liMaxTemperature);
-                        }
-
-                        lgTemperature.MaxValueY = liMaxTemperature;
-                    }
-                    else
-                    {
-                        lgTemperature.UseMaxValueY = false;
-                    }
-
-                    lock (mLock)
-                    {
-                        // The graph points are reloaded so that earlier readings are redrawn under
-                        // any new unit or limit setting.
-                        lgTemperature.StartXScaleAtFirstEntry = swMonitorTemperature.GetStartedCuttingOffValues();
-
-                        if (mSelectedHDD != null)
-                        {
-                            lgTemperature.SetGraphPoints(swMonitorTemperature.GetTemperaturePoints(mSelectedHDD.SerialNumber));
-                        }
-                    }
-
-                    if (swConfig.getLargeWindow())
-                    {
-                        this.Height = mLargeWindowHeight;
-                        this.Width = mLargeWindowWidth;
-                    }
-                    else
-                    {
-                        this.Height = mNormalWindowHeight;
-                        this.Width = mNormalWindowWidth;
-                    }
-
-                    if (swConfig.getUseFahrenheit())
-                    {
-                        lgTemperature.ToolTipUnits = "°F";
-                        lgTemperature.YAxisLabel = "Temperature (°F)";
-                    }
-                    else
-                    {
-                        lgTemperature.ToolTipUnits = "°C";
-                        lgTemperature.YAxisLabel = "Temperature (°C)";
-                    }
+                    applyDisplaySettings();
 
                     // Counters are only created when enabled and not yet initialised. If they are
                     // enabled and already running, nothing changes.

@@ -236,6 +236,7 @@ namespace HDD_Monitor
                             // With no valid key after the trial dialog, mForceClose is set so
                             // FormClosing does not cancel the exit and hide the form instead.
                             mForceClose = true;
+                            Close();
                             Application.Exit();
                         } else if (mTrialTitle != "") {
                             Text = Text.Replace(mTrialTitle, "");
@@ -257,9 +258,11 @@ namespace HDD_Monitor
         private void mnuShutdown_Click(object sender, EventArgs e)
         {
             try {
-                // Setting mForceClose first lets Application.Exit close the form, which
-                // FormClosing would otherwise cancel and hide.
+                // Setting mForceClose first lets the form close, which FormClosing would
+                // otherwise cancel and hide. Close raises FormClosed, whose cleanup lets the
+                // process end, and Application.Exit then ends the message loop.
                 mForceClose = true;
+                Close();
                 Application.Exit();
             } catch (swCustomException e1) {
                 //Do Exit Actions
@@ -333,6 +336,7 @@ namespace HDD_Monitor
                 // The form is made visible before exiting, in the same way as mnuShutdown_Click.
                 Visible = true;
                 mForceClose = true;
+                Close();
                 Application.Exit();
             } catch (swCustomException e1) {
                 //Do Exit Actions

@@ -426,6 +426,7 @@ namespace HDD_Monitor
             // The new process is started first, so for a short time two copies run.
             mForceClose = true;
             Process.Start(Application.ExecutablePath);
+            Close();
             Application.Exit();
         }
         #endregion

@@ -41,10 +41,16 @@ namespace HDD_Monitor
         private int mNormalWindowHeight;
         private int mLargeWindowWidth;
         private int mLargeWindowHeight;
+        private ToolStripMenuItem mnuEnableSmart = new ToolStripMenuItem("Enable S.M.A.R.T");
+        private ToolStripMenuItem mnuDisableSmart = new ToolStripMenuItem("Disable S.M.A.R.T");
+        private Button btnAbortSelfTest = new Button();
 
         public frmHDD()
         {
             InitializeComponent();
+            // Mono's NotifyIcon does not join the container it is given; joined, the form's
+            // Dispose removes it from the tray, as on Windows.
+            components.Add(notifyIcon);
             mlstPieGraphColors = pgPartitions.SectionColors;
 
             // Handlers that stand in the form but that the designer does not connect.
@@ -80,6 +86,19 @@ namespace HDD_Monitor
             mnuSleepMain60.Click += new EventHandler(mnuSleep60_Click);
             mnuSleepMain120.Click += new EventHandler(mnuSleep120_Click);
             mnuSleepMainWake.Click += new EventHandler(mnuSleepWake_Click);
+            tabHost.SelectedIndexChanged += new EventHandler(tabHDDInfo_SelectedIndexChanged);
+
+            // The drive menu's S.M.A.R.T switches, after Access Method, and Abort under Start.
+            mnuEnableSmart.Click += new EventHandler(mnuEnableSmart_Click);
+            mnuDisableSmart.Click += new EventHandler(mnuDisableSmart_Click);
+            ctxHDD.Items.Insert(ctxHDD.Items.IndexOf(mnuAccessMethod) + 1, mnuDisableSmart);
+            ctxHDD.Items.Insert(ctxHDD.Items.IndexOf(mnuAccessMethod) + 1, mnuEnableSmart);
+            btnAbortSelfTest.Text = "Abort";
+            btnAbortSelfTest.Bounds = new Rectangle(btnStartSelfTest.Left, btnStartSelfTest.Bottom + 6, btnStartSelfTest.Width, btnStartSelfTest.Height);
+            btnAbortSelfTest.ForeColor = btnStartSelfTest.ForeColor;
+            btnAbortSelfTest.UseVisualStyleBackColor = true;
+            btnAbortSelfTest.Click += new EventHandler(btnAbortSelfTest_Click);
+            plSmartCapabilities.Controls.Add(btnAbortSelfTest);
         }
 
         /// <summary>
@@ -92,8 +111,13 @@ namespace HDD_Monitor
             {
                 if (swSerialKeyRegister.hasTrialPeriod())
                 {
-                    mTrialTitle = " Trial";
-                    Text = Text + mTrialTitle;
+                    // The time left, and a key entered there takes effect as the About window's.
+                    new frmTrial(false).ShowDialog();
+                    if (!swSerialKeyRegister.hasValidSerialKey())
+                    {
+                        mTrialTitle = " Trial";
+                        Text = Text + mTrialTitle;
+                    }
                 }
                 else
                 {
@@ -127,8 +151,16 @@ namespace HDD_Monitor
             Icon = mLargeIcons[0];
             notifyIcon.Icon = mSmallIcons[0];
 
-            mNormalWindowWidth = mLargeWindowWidth = Width;
-            mNormalWindowHeight = mLargeWindowHeight = Height;
+            // The normal size is the designer's. The large one gives the tabs room for what the
+            // designer puts under their graphs (the Temperature tab's Clear All), and the drive
+            // list and the tabs grow with the window.
+            grpDrives.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            grpCurrentDrive.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            mNormalWindowWidth = Width;
+            mNormalWindowHeight = Height;
+            mLargeWindowWidth = Width + 120;
+            mLargeWindowHeight = Height + 70;
+            applyDisplaySettings();
             mWMITimeout.Timeout = TimeSpan.FromSeconds(WMI_TIMEOUT);
 
             swEmailAlert.setUseDefaultCredentials(swConfig.getUseDefaultCredentials());
@@ -235,18 +267,24 @@ namespace HDD_Monitor
         {
             mPollingComplete = false;
             mDisplayRefreshingIcon = true;
-            ThreadPool.QueueUserWorkItem(delegate { HardDriveManager.QueryDevices(); });
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                try { HardDriveManager.QueryDevices(); }
+                catch (InvalidOperationException) when (!IsHandleCreated) { }
+            });
         }
 
         /// <summary>
-        /// Queries one drive's details; QueryDeviceEvent fills the tabs.
+        /// Queries one drive's details; QueryDeviceEvent fills the tabs. A poll that ends after
+        /// the program has closed the window has nowhere to hand its result, and is dropped.
         /// </summary>
         private void pollHardDrive(object pDrive)
         {
             if (pDrive is HardDrive)
             {
                 mCurrentlyQueryingHDD = true;
-                HardDriveManager.QueryDevice((HardDrive)pDrive);
+                try { HardDriveManager.QueryDevice((HardDrive)pDrive); }
+                catch (InvalidOperationException) when (!IsHandleCreated) { }
             }
         }
 

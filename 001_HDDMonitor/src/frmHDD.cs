@@ -33,6 +33,9 @@ namespace HDD_Monitor
         //================================================================================
         private void queryDevice_EventHandler(HardDriveQueryContainer eQueryResult, bool eShowStatusToast, bool eAutoCloseToast)
         {
+            // A result that comes after the program has closed the window is dropped.
+            if (!IsHandleCreated)
+                return;
             //Cannot update from a background thread, so we InvokeRequired...
             if (lstHDD.InvokeRequired)
             {

@@ -119,14 +119,14 @@ namespace HDD_Monitor
                             lHourRep = "s";
                         }
 
-                        // The leftover fraction is scaled back to whole hours; 36 hours gives 1.5
-                        // days, shown as "1 day 12 hours".
+                        // The leftover fraction is shown as the whole hours past the last whole day;
+                        // 36 hours gives 1.5 days, shown as "1 day 12 hours".
                         Double lRemainder = lTime - (Int32)lTime;
                         if (lRemainder >
                             0.041D)
                         {
                             return ((Int32)lTime) + " day"
-                                + lDayRep + " " + (lRemainder * HoursLimit).ToString("n" + 0)
+                                + lDayRep + " " + (pTimeSeconds / (SecondsLimit * MinutesLimit)) % HoursLimit
                                 + " hour" + lHourRep;
                         }
 
@@ -156,7 +156,7 @@ namespace HDD_Monitor
                         {
                             return ((Int32)
                                 lTime) + " hour" + lHourRep
-                                + " " + (lRemainder * MinutesLimit).ToString("n" + 0)
+                                + " " + (pTimeSeconds / SecondsLimit) % MinutesLimit
                                 + " minute" + lMinuteRep;
                         }
                         else

@@ -1165,7 +1165,7 @@ namespace HDD_Monitor
                             }
                             catch (Exception u)
                             {
-                                throw new swCustomException("An error was encountered will trying to access the StatusLog Database. It may be corrupt Reinstalling the program will fix this issue.", "alreadyLoggedGeneric", u);
+                                throw new swCustomException("An error was encountered will trying to access the StatusLog Database. It may be corrupt Reinstalling the program will fix this issue.", "alreadyLoggedTask", u);
                             }
                             finally
                             {

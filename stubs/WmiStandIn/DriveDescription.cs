@@ -56,7 +56,7 @@ namespace System.Management
 
     internal static class DriveDescription
     {
-        private static readonly string[] DEVICE_KEYS = { "Smart", "PredictFailure", "Identify", "Attributes", "Thresholds", "ErrorLog", "SelfTestLog", "PhyLog", "SelfTest" };
+        private static readonly string[] DEVICE_KEYS = { "Smart", "PredictFailure", "Identify", "Attributes", "Thresholds", "ErrorLog", "SelfTestLog", "PhyLog", "SelfTest", "SmartEnabled" };
 
         public static string FilePath
         {
@@ -154,7 +154,8 @@ namespace System.Management
         /// <summary>
         /// The self-test execution status a drive reports while a test started at a time runs:
         /// "type@unix-seconds". A short test (1) takes 60 s, a conveyance test (3) 120 s, any other
-        /// 300 s; while it runs the status is Fh with the tenths left, then 0 (completed).
+        /// 300 s; while it runs the status is Fh with the tenths left, then 0 (completed). An abort
+        /// (127) leaves 1 (aborted by the host).
         /// </summary>
         public static byte SelfTestStatus(string pSelfTest, byte pIdle)
         {
@@ -162,6 +163,8 @@ namespace System.Management
                 return pIdle;
             int lType = int.Parse(pSelfTest.Substring(0, pSelfTest.IndexOf('@')));
             long lStarted = long.Parse(pSelfTest.Substring(pSelfTest.IndexOf('@') + 1));
+            if (lType == 127)
+                return 0x10;
             long lDuration = lType == 1 ? 60 : (lType == 3 ? 120 : 300);
             long lElapsed = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - lStarted;
             if (lElapsed >= lDuration)

@@ -7,7 +7,8 @@
  * It answers the IOCTLs the access classes send: SMART_GET_VERSION, SMART_SEND_DRIVE_COMMAND,
  * SMART_RCV_DRIVE_DATA, IOCTL_STORAGE_PREDICT_FAILURE, IOCTL_ATA_PASS_THROUGH and
  * IOCTL_SCSI_PASS_THROUGH (the SAT ATA PASS-THROUGH (12) command and the Sunplus bridge's F8h
- * command). Each ATA command runs on the description's sectors. A drive the description does
+ * command). Each ATA command runs on the description's sectors; the drive writes back what it is
+ * told to keep (a self-test started or aborted, S.M.A.R.T enabled or disabled). A drive the description does
  * not hold, or a request it can't answer, fails as a driver would.
  */
 #define _GNU_SOURCE
@@ -134,6 +135,12 @@ static void set_drive_value(const char *device, const char *key, const char *val
     free(out);
 }
 
+static int drive_flag(const char *device, const char *key, int otherwise)
+{
+    char value[16];
+    return drive_value(device, key, value, sizeof value) ? atoi(value) : otherwise;
+}
+
 /* The self-test execution status while a test started at a time runs (see DriveDescription.cs). */
 static uint8_t self_test_status(const char *self_test, uint8_t idle)
 {
@@ -141,6 +148,8 @@ static uint8_t self_test_status(const char *self_test, uint8_t idle)
     if (!at)
         return idle;
     long type = atol(self_test), started = atol(at + 1);
+    if (type == 127)
+        return 0x10;   /* aborted by the host */
     long duration = type == 1 ? 60 : (type == 3 ? 120 : 300);
     long elapsed = (long)time(NULL) - started;
     if (elapsed >= duration)
@@ -165,6 +174,8 @@ static int drive_sector(const char *device, const char *name, uint8_t *sector)
     }
     if (strcmp(name, "Attributes") == 0 && drive_value(device, "SelfTest", self_test, sizeof self_test))
         sector[363] = self_test_status(self_test, sector[363]);
+    if (strcmp(name, "Identify") == 0 && !drive_flag(device, "SmartEnabled", 1))
+        sector[170] &= ~1;   /* word 85 bit 0: S.M.A.R.T enabled */
     if (strcmp(name, "PhyLog") != 0 && (strcmp(name, "Identify") != 0 || sector[510] == 0xA5)) {
         uint8_t sum = 0;
         for (int i = 0; i < 511; i++)
@@ -172,12 +183,6 @@ static int drive_sector(const char *device, const char *name, uint8_t *sector)
         sector[511] = (uint8_t)(0x100 - sum);
     }
     return 1;
-}
-
-static int drive_flag(const char *device, const char *key, int otherwise)
-{
-    char value[16];
-    return drive_value(device, key, value, sizeof value) ? atoi(value) : otherwise;
 }
 
 /*
@@ -191,10 +196,12 @@ static int ata_command(const char *device, uint8_t *regs, uint8_t *data)
     const char *sector = NULL;
     int smart = drive_flag(device, "Smart", 1);
     uint8_t command = regs[6], features = regs[0], lba_low = regs[2];
+    /* While S.M.A.R.T is disabled the drive aborts every S.M.A.R.T command but ENABLE. */
+    int enabled = drive_flag(device, "SmartEnabled", 1) || features == 0xD8;
 
     if (command == 0xEC) {
         sector = "Identify";
-    } else if (command == 0xB0 && smart && regs[3] == 0x4F && regs[4] == 0xC2) {
+    } else if (command == 0xB0 && smart && enabled && regs[3] == 0x4F && regs[4] == 0xC2) {
         switch (features) {
         case 0xD0: sector = "Attributes"; break;
         case 0xD1: sector = "Thresholds"; break;
@@ -207,6 +214,8 @@ static int ata_command(const char *device, uint8_t *regs, uint8_t *data)
         }
         case 0xD8:
         case 0xD9:
+            if (drive_flag(device, "SmartEnabled", 1) != (features == 0xD8))
+                set_drive_value(device, "SmartEnabled", features == 0xD8 ? "1" : "0");
             goto done;
         case 0xDA:
             if (drive_flag(device, "PredictFailure", 0)) {
@@ -340,7 +349,7 @@ intptr_t DeviceIoControl(intptr_t handle, uint32_t code, uint8_t *in, uint32_t i
         return 1;
 
     case IOCTL_STORAGE_PREDICT_FAILURE:
-        if (out_size < 516 || !drive_flag(device, "Smart", 1) || !drive_sector(device, "Attributes", data))
+        if (out_size < 516 || !drive_flag(device, "Smart", 1) || !drive_flag(device, "SmartEnabled", 1) || !drive_sector(device, "Attributes", data))
             return 0;
         put32(out, drive_flag(device, "PredictFailure", 0) ? 1 : 0);
         memcpy(out + 4, data, 512);
