@@ -22,16 +22,11 @@ namespace Tests
                            .Drive(1, "SECOND DISK", "B2", DriveFile.Attributes(new[] { 5, 100, 0 }, new[] { 194, 100, 31 }), THRESHOLDS);
             frmHDD lForm = new frmHDD();
             string lPrompt = null;
-            Timer lContinue = new Timer { Interval = 300 };
-            lContinue.Tick += delegate
+            Timer lContinue = Private.Answer<frmTrial>(t =>
             {
-                frmTrial lTrial = Application.OpenForms.OfType<frmTrial>().FirstOrDefault(f => f.Modal);
-                if (lTrial == null)
-                    return;
-                lPrompt = Private.Get<RichTextBox>(lTrial, "txtPrompt").Text;
-                Private.Get<Button>(lTrial, "btnContinueExit").PerformClick();
-            };
-            lContinue.Start();
+                lPrompt = Private.Get<RichTextBox>(t, "txtPrompt").Text;
+                Private.Get<Button>(t, "btnContinueExit").PerformClick();
+            });
             try
             {
                 Assert.True(lForm.load(false));

@@ -1,6 +1,5 @@
 using System.Data;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using HDD_Monitor;
 using Xunit;
@@ -73,16 +72,11 @@ namespace Tests
         {
             File.WriteAllText(Path.Combine(swConfig.getWorkingDirectory(), "StatusLog.mdb"), "not a database");
             string lSource = null;
-            Timer lReport = new Timer { Interval = 300 };
-            lReport.Tick += delegate
+            Timer lReport = Private.Answer<frmCustomException>(b =>
             {
-                frmCustomException lBox = Application.OpenForms.OfType<frmCustomException>().FirstOrDefault(f => f.Modal);
-                if (lBox == null)
-                    return;
-                lSource = Private.Get<swCustomException>(lBox, "mException").Source;
-                lBox.Close();
-            };
-            lReport.Start();
+                lSource = Private.Get<swCustomException>(b, "mException").Source;
+                b.Close();
+            });
             try
             {
                 Assert.Equal((int)swStatusLogging.StatusLogged.LoggedTwice, swStatusLogging.alreadyLoggedTask("C:", "2026-12", swTaskManager.mDefragTaskType, 1));

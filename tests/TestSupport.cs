@@ -75,6 +75,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// Answers the modal dialog of type T when it opens, as the given user would.
+        /// </summary>
+        public static System.Windows.Forms.Timer Answer<T>(Action<T> pAnswer) where T : Form
+        {
+            System.Windows.Forms.Timer lTimer = new System.Windows.Forms.Timer { Interval = 300 };
+            lTimer.Tick += delegate
+            {
+                T lDialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
+                if (lDialog != null)
+                    pAnswer(lDialog);
+            };
+            lTimer.Start();
+            return lTimer;
+        }
+
+        /// <summary>
         /// Pumps the form's messages until the condition holds or the time is up.
         /// </summary>
         public static bool WaitFor(Func<bool> pCondition, int pSeconds = 30)

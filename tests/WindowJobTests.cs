@@ -40,6 +40,14 @@ namespace Tests
 
         static Form Opened<T>() { return Application.OpenForms.OfType<T>().Cast<Form>().FirstOrDefault(); }
 
+        void StartShortSelfTest()
+        {
+            Window.Select(mForm, 0);
+            ComboBox lTests = Control<ComboBox>("cmbSelfTest");
+            lTests.SelectedIndex = lTests.Items.IndexOf("Short Self Test");
+            Click("btnStartSelfTest");
+        }
+
         [Fact]
         public void RefreshShowsTheStatusToastAndATrayItemOpensTheWindowOnItsDrive()
         {
@@ -70,11 +78,7 @@ namespace Tests
         [Fact]
         public void ShortSelfTestRunsAndItsLogIsListed()
         {
-            Window.Select(mForm, 0);
-            ComboBox lTests = Control<ComboBox>("cmbSelfTest");
-            lTests.SelectedIndex = lTests.Items.IndexOf("Short Self Test");
-
-            Click("btnStartSelfTest");
+            StartShortSelfTest();
 
             Assert.Contains("Performance Warning", mDialogs);
             Assert.Contains("SelfTest=1@", File.ReadAllText(Environment.GetEnvironmentVariable("HDDMONITOR_DRIVES")));
@@ -221,10 +225,7 @@ namespace Tests
         [Fact]
         public void AbortSelfTestLeavesTheTestAbortedByTheHost()
         {
-            Window.Select(mForm, 0);
-            ComboBox lTests = Control<ComboBox>("cmbSelfTest");
-            lTests.SelectedIndex = lTests.Items.IndexOf("Short Self Test");
-            Click("btnStartSelfTest");
+            StartShortSelfTest();
 
             Click("btnAbortSelfTest");
 
