@@ -8,8 +8,8 @@
  * SMART_RCV_DRIVE_DATA, IOCTL_STORAGE_PREDICT_FAILURE, IOCTL_ATA_PASS_THROUGH and
  * IOCTL_SCSI_PASS_THROUGH (the SAT ATA PASS-THROUGH (12) command and the Sunplus bridge's F8h
  * command). Each ATA command runs on the description's sectors; the drive writes back what it is
- * told to keep (a self-test started or aborted, S.M.A.R.T enabled or disabled). A drive the description does
- * not hold, or a request it can't answer, fails as a driver would.
+ * told to keep (a self-test started or aborted, S.M.A.R.T enabled or disabled). A drive the
+ * description does not hold, or a request it can't answer, fails as a driver would.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -197,11 +197,11 @@ static int ata_command(const char *device, uint8_t *regs, uint8_t *data)
     int smart = drive_flag(device, "Smart", 1);
     uint8_t command = regs[6], features = regs[0], lba_low = regs[2];
     /* While S.M.A.R.T is disabled the drive aborts every S.M.A.R.T command but ENABLE. */
-    int enabled = drive_flag(device, "SmartEnabled", 1) || features == 0xD8;
+    int enabled = command == 0xB0 ? drive_flag(device, "SmartEnabled", 1) : 1;
 
     if (command == 0xEC) {
         sector = "Identify";
-    } else if (command == 0xB0 && smart && enabled && regs[3] == 0x4F && regs[4] == 0xC2) {
+    } else if (command == 0xB0 && smart && (enabled || features == 0xD8) && regs[3] == 0x4F && regs[4] == 0xC2) {
         switch (features) {
         case 0xD0: sector = "Attributes"; break;
         case 0xD1: sector = "Thresholds"; break;
@@ -214,7 +214,7 @@ static int ata_command(const char *device, uint8_t *regs, uint8_t *data)
         }
         case 0xD8:
         case 0xD9:
-            if (drive_flag(device, "SmartEnabled", 1) != (features == 0xD8))
+            if (enabled != (features == 0xD8))
                 set_drive_value(device, "SmartEnabled", features == 0xD8 ? "1" : "0");
             goto done;
         case 0xDA:
