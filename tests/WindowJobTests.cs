@@ -209,6 +209,20 @@ namespace Tests
         }
 
         [Fact]
+        public void EnableDiskUsageRestartsFromTheWindowsThreadBeforeTheSmartTabIsShown()
+        {
+            // The restart starts the program that runs the tests again, which prints its usage.
+            Private.Call(mForm, "lnkEnableDiskUsage_LinkClicked", mForm, null);
+            System.Threading.Thread lCounters = Private.Get<System.Threading.Thread>(typeof(swDiskMonitor), "mUpdateThread");
+
+            Click("btnEnableDiskUsage");
+
+            Assert.True(Private.WaitFor(() => mForm.IsDisposed));
+            Assert.True(lCounters.Join(5000));
+            Assert.Contains("Disk Usage", mDialogs);
+        }
+
+        [Fact]
         public void DisableSmartShowsItUnavailableAndEnableBringsTheDataBack()
         {
             Control<TabControl>("tabHost").SelectedTab = Control<TabPage>("tabSmartInfo");

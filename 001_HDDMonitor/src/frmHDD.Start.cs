@@ -204,8 +204,12 @@ namespace HDD_Monitor
             tsQueryRefreshing.Start();
 
             // The pollers hand their results to the form's thread, which needs the handle even
-            // when the window starts hidden.
+            // when the window starts hidden. Mono answers InvokeRequired only for a control that has
+            // its own handle, which a tab's or a hidden control gets when first shown; the callbacks
+            // test these three from other threads.
             CreateHandle();
+            foreach (Control lControl in new Control[] { grdSMART, pbSendingMail, pbRefreshing })
+                lControl.Handle.ToString();
             mLastHardwareEventTime = DateTime.Now.Ticks;
             pollHardDrives();
             return true;
