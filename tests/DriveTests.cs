@@ -16,7 +16,7 @@ namespace Tests
 
         public DriveTests()
         {
-            Profile.ClearData();
+            Profile.ClearStatusLog();
         }
 
         static List<HardDrive> QueryDevices()
