@@ -844,6 +844,7 @@ namespace HDD_Monitor
                     // The retry raises QueryDevicesEvent with its own list, and control then comes
                     // back here.
                     QueryDevices();
+                    return;
                 }
                 else
                 {
@@ -1203,9 +1204,8 @@ namespace HDD_Monitor
                                                 }
                                                 newContainer.mlstVolumePoints.Add(new PieGraphPair(logicalDrive["DeviceID"].ToString(), (float)tmpSizeGB));
                                                 // VolumeName is read here without the null test used
-                                                // above, so a volume with no name throws into the
-                                                // catch below.
-                                                newContainer.mlstFreeSpaceVolumes.Add(new VolumeFreeSpace(logicalDrive["VolumeName"].ToString() + " - " + logicalDrive["DeviceID"].ToString(), (float)(tmpSizeGB - tmpFreeGB), (float)tmpFreeGB));
+                                                // above, so a volume with no name shows an empty name.
+                                                newContainer.mlstFreeSpaceVolumes.Add(new VolumeFreeSpace(logicalDrive["VolumeName"] + " - " + logicalDrive["DeviceID"].ToString(), (float)(tmpSizeGB - tmpFreeGB), (float)tmpFreeGB));
                                                 tmpVolumesOnPartition.Add(new PieGraphPair(logicalDrive["DeviceID"].ToString(), (float)tmpSizeGB));
                                                 tmpVolumeSizes += tmpSizeGB;
 
