@@ -92,6 +92,7 @@ namespace HDD_Monitor
             mReservedFooter[1] = (byte)pBytes[pStartIndex + (512 - 1 - 2)];
             mReservedFooter[2] = (byte)pBytes[pStartIndex + (512 - 1 - 1)];
 
+            int footerStart = pStartIndex + 512 - (3 /*the size footer*/ + 1 /*the size of checksum*/);
             mReservedHeader[0] = (byte)pBytes[pStartIndex];
             pStartIndex++;
             mReservedHeader[1] = (byte)pBytes[pStartIndex];
@@ -104,9 +105,9 @@ namespace HDD_Monitor
 			// in theory it'll always hit 0, but just in case we start hitting
 			// the footer reserved lets break out
             uint lastIdentifier = 1;
-            // The scan stops before index 508 so it does not run into the footer and checksum
+            // The scan stops before offset 508 of the block so it does not run into the footer and checksum
             // bytes.
-            while (lastIdentifier > 0 && (pStartIndex < pBytes.Length && pStartIndex < 512 - (3 /*the size footer*/ + 1 /*the size of checksum*/)))
+            while (lastIdentifier > 0 && (pStartIndex < pBytes.Length && pStartIndex < footerStart))
             {
                 // Each counter starts with a 2-byte header: bits 0-11 hold the id, bits 12-14 the
                 // value width and bit 15 the vendor-specific flag.
