@@ -162,12 +162,12 @@ namespace HDD_Monitor
         }
 
         /// <summary>
-        /// Registers here sit at uneven strides (2, 2, 2, 1, 1, 1), so only 7 of the 8 checked
+        /// Registers here sit at uneven strides (2, 2, 2, 1, 1, 1), so only 6 of the 9 checked
         /// bytes are read and the cylinder registers are never set.
         /// </summary>
         public void parseATAPassthrough(byte[] pBytes, int pStartIndex)
         {
-            if (pStartIndex < 0 || pBytes.Length < pStartIndex || 8 + pStartIndex > pBytes.Length)
+            if (pStartIndex < 0 || pBytes.Length < pStartIndex || 9 + pStartIndex > pBytes.Length)
                 return;
 
             mSectorNumberReg = pBytes[pStartIndex];
