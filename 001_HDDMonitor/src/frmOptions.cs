@@ -12,7 +12,7 @@ namespace HDD_Monitor
         /// and select use one index for both, so any change to one must be made to the other at the
         /// same position.
         /// </summary>
-        private List<swCustomAttribute> mCustomMonitoring ;
+        private List<swCustomAttribute> mCustomMonitoring = new List<swCustomAttribute>() ;
 
         public frmOptions()
         {
