@@ -105,6 +105,11 @@ namespace Tests
             Assert.StartsWith("0x10 0x00 0x05 ", lText.Text);
             lFormat.SelectedIndex = 2;
             Assert.StartsWith("00010000", lText.Text);
+
+            // A new count per line reflows the values shown, each once: no empty value takes a slot.
+            Private.Get<NumericUpDown>(lRaw, "nmuPerLine").Value = 16;
+            Assert.DoesNotContain("  ", lText.Text);
+            Assert.Equal(16, lText.Lines[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length);
         }
 
         [Fact]

@@ -411,16 +411,17 @@ namespace HDD_Monitor
             this.readRawData();
         }
         /// <summary>
-        /// Reflows the text already shown and does not query the drive again. Splitting only on
-        /// spaces leaves each old line break stuck to the first value of the next line; Trim strips
-        /// it before the new layout.
+        /// Reflows the text already shown and does not query the drive again. Splitting on spaces
+        /// and line breaks with empty entries removed leaves only the values for the new layout.
         /// </summary>
         private void nmuPerLine_ValueChanged(object sender, EventArgs e)
         {
             string[] array = this.txtRawData.Text.Split(new char[]
 			{
-				' '
-			});
+				' ',
+				'\r',
+				'\n'
+			}, StringSplitOptions.RemoveEmptyEntries);
             this.txtRawData.Clear();
             StringBuilder builder = new StringBuilder();
             int i = 0;
