@@ -148,9 +148,11 @@ namespace HDD_Monitor
                 // image of its own size.
                 mDataGrid.Width = cellBounds.Width;
                 mDataGrid.Height = cellBounds.Height;
-                Bitmap Out = new Bitmap(cellBounds.Width, cellBounds.Height);
-                mDataGrid.DrawToBitmap(Out, clipBounds);
-                graphics.DrawImage(Out, cellBounds);
+                using (Bitmap Out = new Bitmap(cellBounds.Width, cellBounds.Height))
+                {
+                    mDataGrid.DrawToBitmap(Out, new Rectangle(0, 0, cellBounds.Width, cellBounds.Height));
+                    graphics.DrawImage(Out, cellBounds);
+                }
             }
         }
     }
