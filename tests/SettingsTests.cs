@@ -57,10 +57,13 @@ namespace Tests
         public void ErrorBoxSendShowsTheServersAnswer()
         {
             string lReports = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid());
+            // An earlier mail error, whose own report may not be sent, leaves this report's Send as it is.
+            new swCustomException("Unabled to send the email.", "swEmailAlert send override", new Exception(), false, false);
             using (HttpServer lServer = new HttpServer("1.0", lReports))
             using (frmCustomException lBox = new frmCustomException(new swCustomException("Reading the drive failed.", "test", new Exception("device busy")), "Disk Poll Error"))
             {
                 Assert.Contains("device busy", Private.Get<TextBox>(lBox, "txtMessage").Text);
+                Assert.True(Private.Get<Button>(lBox, "btnSend").Enabled);
 
                 Private.Click(lBox, "btnSend");
 

@@ -13,8 +13,8 @@ namespace HDD_Monitor
         private static string mWebAddress = "http://www.errorreports.example/send_error.php";
         private static string mQuery      = "ID=";
         private static string mQueryValue = "1";
-        private static bool   mTerminateProgram = false;
-        private static bool   mAllowReporting   = true;
+        private bool   mTerminateProgram = false;
+        private bool   mAllowReporting   = true;
         private static object mLock = new object();
 
         private static volatile string mSendSuccessResponse = "OK";
