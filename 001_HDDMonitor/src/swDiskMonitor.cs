@@ -151,9 +151,12 @@ namespace HDD_Monitor{
                        PerformanceCounterCategory.CounterExists("Disk Read Bytes/sec", "PhysicalDisk")){
                         PerformanceCounterCategory lPCC = new PerformanceCounterCategory("PhysicalDisk");
                         String[] lInstances = lPCC.GetInstanceNames();
-                        // Unlike InitializeCounters, this loop does not skip "_Total", so a
-                        // refresh can add counters for it.
+                        // Like InitializeCounters, this loop skips "_Total", so a refresh never
+                        // adds counters for it.
                         for (int i = 0; i < lInstances.Length; ++i){ //go through all received instances
+                            if (lInstances[i].Equals("_Total")){
+                                continue;
+                            }
                             // The exists checks match by substring. An instance whose name
                             // contains an existing instance name is treated as already present.
                             if (DriveWriteCounterExists(lInstances[i]) == false){ //if hard drive isn't in counters the add it
