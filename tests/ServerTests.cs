@@ -102,6 +102,10 @@ namespace Tests
 
                 Assert.True(Private.WaitFor(() => { lock (lMail) return lMail.ToString().Contains("Reallocated"); }));
                 Assert.Contains("W002", lMail.ToString());
+
+                // The Options' test mail reaches an address with a dot before the at sign.
+                swEmailAlert.sendTest("127.0.0.1", lPort, "", "", false, false, false, "first.last@example.com", "monitor@example.com", "Test Email", "This is a test email.", false);
+                Assert.True(Private.WaitFor(() => { lock (lMail) return lMail.ToString().Contains("first.last@example.com"); }));
             }
             finally
             {

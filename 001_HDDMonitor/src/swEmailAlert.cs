@@ -88,7 +88,7 @@ namespace HDD_Monitor
             }
 
             // check for "." in the email address of the server domain      
-            if (pEmailAddress.IndexOf(".") == -1 || pEmailAddress.IndexOf(".") < pEmailAddress.IndexOf("@")){
+            if (pEmailAddress.IndexOf(".") == -1 || pEmailAddress.LastIndexOf(".") < pEmailAddress.IndexOf("@")){
                 return false;
             }
 
@@ -385,7 +385,7 @@ namespace HDD_Monitor
             }
             // Name mismatch or missing certificate errors fall through to the final return false,
             // even when self-signed certificates are allowed.
-            if ((sslErrors & System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors) != 0)
+            if (sslErrors == System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors)
             {
                 // With no chain information the chain error is accepted without inspection.
                 if (((x509Chain != null) && (x509Chain.ChainStatus != null)))
@@ -441,7 +441,7 @@ namespace HDD_Monitor
             {
                 return false;
             }
-            if ((sslErrors & System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors) != 0)
+            if (sslErrors == System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors)
             {
 
                 if (((x509Chain != null) && (x509Chain.ChainStatus != null)))
@@ -634,8 +634,8 @@ namespace HDD_Monitor
 
                validate(pMailPort, pSubject, pMailServer, pFromAddress);
 
-               // Stays set after the test returns, and is read by every later call of the
-               // temporary validator.
+               // Cleared when the test returns, and read by the temporary validator
+               // during the test.
                mTempAllowSelfSignedCertificates = pAllowSelfSigned;
 
                try
@@ -651,7 +651,7 @@ namespace HDD_Monitor
                    sClient.EnableSsl = pUseSSL;
                    if (pUseSSL)
                    {
-                       // Adds another process-wide handler on each SSL test, as in sendThread.
+                       // Adds a process-wide handler for the duration of the SSL test.
                        System.Net.ServicePointManager.ServerCertificateValidationCallback += new System.Net.Security.RemoteCertificateValidationCallback(validateCertificateTemporary);
                    }
 
@@ -688,6 +688,14 @@ namespace HDD_Monitor
                     {
                         throw new swCustomException(ex.Message, "swEmailAlert send override", ex, false, false);
                     }
+                }
+                finally
+                {
+                    if (pUseSSL)
+                    {
+                        System.Net.ServicePointManager.ServerCertificateValidationCallback -= new System.Net.Security.RemoteCertificateValidationCallback(validateCertificateTemporary);
+                    }
+                    mTempAllowSelfSignedCertificates = false;
                 }
            }           
         }
