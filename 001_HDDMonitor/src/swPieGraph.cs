@@ -666,7 +666,7 @@ namespace HDD_Monitor
                 lock (mLock)
                 {
                     // return
-                    return new List<ColorPair>();                    
+                    return mSectionColor;
                 }
             }
             // set
@@ -812,9 +812,9 @@ namespace HDD_Monitor
                         }
                         else
                         {
-                            // This brush may be null once the index passes the range allowed
-                            // above.
-                            actualSectionBrush = sectionBrush;
+                            // Once the index passes the range allowed above, the plain default
+                            // colour is used.
+                            actualSectionBrush = sectionBrush ?? new SolidBrush(mDefaultSectionColor);
                         }
 
                         // fill the specific pie section
