@@ -187,7 +187,7 @@ namespace HDD_Monitor
                 uint lBytesReturned = 0x0;
 
                 // allocated enough space for the passed back SmartCommandOutParams structure
-                IntPtr lBuffer = Marshal.AllocCoTaskMem((int)lBytesExpected - 1);
+                IntPtr lBuffer = Marshal.AllocCoTaskMem((int)lDataSize + ((int)lBytesExpected - 1));
                 // set a pointer to where to put the passed back structure
                 lSmartCommandInParams.pBuffer[0] = (byte)lBuffer;
                 
@@ -270,7 +270,7 @@ namespace HDD_Monitor
                     uint lBytesReturned = 0x0;
 
                     // allocated enough space for the passed back SmartCommandOutParams structure
-                    IntPtr lBuffer = Marshal.AllocCoTaskMem((int)lBytesExpected - 1);
+                    IntPtr lBuffer = Marshal.AllocCoTaskMem((int)lDataSize + ((int)lBytesExpected - 1));
                     // set a pointer to where to put the passed back structure
                     lSmartCommandInParams.pBuffer[0] = (byte)lBuffer;
 
@@ -338,7 +338,7 @@ namespace HDD_Monitor
                 uint lBytesReturned = 0x0;
 
                 // allocated enough space for the passed back SmartCommandOutParams structure
-                IntPtr lBuffer = Marshal.AllocCoTaskMem((int)lBytesExpected - 1);
+                IntPtr lBuffer = Marshal.AllocCoTaskMem((int)lDataSize + ((int)lBytesExpected - 1));
                 // set a pointer to where to put the passed back structure
                 lSmartCommandInParams.pBuffer[0] = (byte)lBuffer;
 
