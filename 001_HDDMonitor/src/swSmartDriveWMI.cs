@@ -259,12 +259,11 @@ namespace HDD_Monitor
         }
 
         /// <summary>
-        /// Despite its name, this also always throws.
+        /// Does nothing: switching SMART is not available here, and this variant raises no exceptions.
         /// </summary>
         public override void setSmartEnabledNoExceptions(string pDeviceID, bool pEnabled)
         {
             // Not possible with this Class version....for test purposes mostly.
-            throw new swCustomException("Enabling or Disabling Smart is not available for this HDD.", "swSmartDriveAlternate setSmartEnabledNoExceptions");
         }
 
         // Try's to return whether or not the HDD has Smart Enabled and return false if something goes wrong.
