@@ -121,7 +121,7 @@ namespace HDD_Monitor {
         }
 
         public override void setSmartEnabledNoExceptions(string pDeviceID, bool pEnabled) {
-            throw new swCustomException("Enabling or Disabling Smart is not available for this HDD.", "swSmartDriveWMISCSI setSmartEnabledNoExceptions");
+            // Not available for this HDD; as its name says, this variant raises no exceptions.
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace HDD_Monitor {
             if (isSmartEnabled(pDeviceID)) {
                 try {
                     ManagementObjectSearcher tempSearcher = new ManagementObjectSearcher(
-                        "SELECT * FROM Win32_DiskDrive WHERE DeviceID='" + pDeviceID.Replace("'", "\\'") + "'");
+                        "SELECT * FROM Win32_DiskDrive WHERE PNPDeviceID='" + pDeviceID.Replace("\\", "\\\\").Replace("'", "\\'") + "'");
 
                     ManagementObjectCollection tempResults = tempSearcher.Get();
 
@@ -324,7 +324,7 @@ namespace HDD_Monitor {
             if (isSmartEnabled(pDeviceID)) {
                 try {
                     ManagementObjectSearcher tempSearcher = new ManagementObjectSearcher(
-                        "SELECT * FROM Win32_DiskDrive WHERE DeviceID='" + pDeviceID.Replace("'", "\\'") + "'");
+                        "SELECT * FROM Win32_DiskDrive WHERE PNPDeviceID='" + pDeviceID.Replace("\\", "\\\\").Replace("'", "\\'") + "'");
 
                     ManagementObjectCollection tempResults = tempSearcher.Get();
 
