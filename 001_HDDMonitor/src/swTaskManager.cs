@@ -251,7 +251,7 @@ namespace HDD_Monitor
                     lProc.Start();
 
                     // On a 64-bit OS, pWaitForExit decides whether to block. The 32-bit branch
-                    // below always waits.
+                    // below does the same.
                     if (pWaitForExit)
                         lProc.WaitForExit();
                 }
@@ -270,7 +270,8 @@ namespace HDD_Monitor
                     lProc.StartInfo.Arguments = pTask;
 
                     lProc.Start();
-                    lProc.WaitForExit();
+                    if (pWaitForExit)
+                        lProc.WaitForExit();
                 }
                 else
                 {
