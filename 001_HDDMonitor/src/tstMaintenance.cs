@@ -357,7 +357,9 @@ namespace HDD_Monitor
                         if (lbl.Tag != null && lbl.Tag.GetType() == typeof(String))
                         {
                             //tell main form to select the device id
-                            ThreadPool.QueueUserWorkItem(new WaitCallback(callParentForm), (String)lbl.Tag);
+                            frmHDD parent = mParentForm;
+                            String device = (String)lbl.Tag;
+                            ThreadPool.QueueUserWorkItem(delegate { parent.selectHardDrive(device); });
                         }
                     }
                 }
@@ -373,20 +375,6 @@ namespace HDD_Monitor
                 tsAnimateForm.Stop();
                 Close();
                 Dispose();
-            }
-        }
-        /// <summary>
-        /// call passed as argument to main form.
-        /// </summary>
-        /// <param name="pDevice">Device to receive</param>
-        private void callParentForm(Object pDevice)
-        {
-            //tell main form to select the device id
-            if (mParentForm != null)
-            {
-                // Runs on a thread-pool thread. It does nothing once mParentForm has been cleared
-                // by closing.
-                mParentForm.selectHardDrive((String)pDevice);
             }
         }
         /// <summary>
@@ -457,6 +445,7 @@ namespace HDD_Monitor
                     tsAnimateForm.Stop();
                     mFormAnimateAppear = false;
                     mCurrentAnimated = 0;
+                    tsHideForm.Start();
                 }
             }
             else
