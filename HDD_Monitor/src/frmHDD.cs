@@ -1157,12 +1157,11 @@ namespace HDD_Monitor
                                         tvDeviceIdentity.BeginUpdate();
                                         try
                                         {
-                                            // SetScrollPos is called with the values 1 and 0 as
-                                            // the scroll bar selectors, and these apply
-                                            // mDeviceScrollVertical and mDeviceScrollHorizontal.
-                                            // Its return value is ignored.
-                                            SetScrollPos(tvDeviceIdentity.Handle, 1, mDeviceScrollVertical, 0);
-                                            SetScrollPos(tvDeviceIdentity.Handle, 0, mDeviceScrollHorizontal, 1);
+                                            // SetScrollPos applies mDeviceScrollVertical and
+                                            // mDeviceScrollHorizontal to the vertical and
+                                            // horizontal scroll bars. Its return value is ignored.
+                                            SetScrollPos(tvDeviceIdentity.Handle, SB_VERT, mDeviceScrollVertical, 0);
+                                            SetScrollPos(tvDeviceIdentity.Handle, SB_HORZ, mDeviceScrollHorizontal, 1);
                                         }
                                         catch (Exception ex) { }
                                         // BeginUpdate and EndUpdate surround the scroll change.
