@@ -87,19 +87,19 @@ namespace HDD_Monitor
             
             // The footer and checksum sit at fixed offsets from the end of the block, so they are
             // read before pStartIndex starts moving.
-            mChecksum = (byte)pBytes[pStartIndex + (512 - 1)];
-            mReservedFooter[0] = (byte)pBytes[pStartIndex + (512 - 1 - 3)];
-            mReservedFooter[1] = (byte)pBytes[pStartIndex + (512 - 1 - 2)];
-            mReservedFooter[2] = (byte)pBytes[pStartIndex + (512 - 1 - 1)];
+            mChecksum = pBytes[pStartIndex + (512 - 1)];
+            mReservedFooter[0] = pBytes[pStartIndex + (512 - 1 - 3)];
+            mReservedFooter[1] = pBytes[pStartIndex + (512 - 1 - 2)];
+            mReservedFooter[2] = pBytes[pStartIndex + (512 - 1 - 1)];
 
             int footerStart = pStartIndex + 512 - (3 /*the size footer*/ + 1 /*the size of checksum*/);
-            mReservedHeader[0] = (byte)pBytes[pStartIndex];
+            mReservedHeader[0] = pBytes[pStartIndex];
             pStartIndex++;
-            mReservedHeader[1] = (byte)pBytes[pStartIndex];
+            mReservedHeader[1] = pBytes[pStartIndex];
             pStartIndex++;
-            mReservedHeader[2] = (byte)pBytes[pStartIndex];
+            mReservedHeader[2] = pBytes[pStartIndex];
             pStartIndex++;
-            mReservedHeader[3] = (byte)pBytes[pStartIndex];
+            mReservedHeader[3] = pBytes[pStartIndex];
             pStartIndex++;
 
 			// in theory it'll always hit 0, but just in case we start hitting
@@ -240,17 +240,17 @@ namespace HDD_Monitor
                     // header.
                     byte[] b1 = new byte[8];
 
-                    b1[0] = (byte)pBytes[pStartIndex];
+                    b1[0] = pBytes[pStartIndex];
                     pStartIndex++;
-                    b1[1] = (byte)pBytes[pStartIndex];
+                    b1[1] = pBytes[pStartIndex];
                     pStartIndex++;
-                    b1[2] = (byte)pBytes[pStartIndex];
+                    b1[2] = pBytes[pStartIndex];
                     pStartIndex++;
-                    b1[3] = (byte)pBytes[pStartIndex];
+                    b1[3] = pBytes[pStartIndex];
                     pStartIndex++;
-                    b1[4] = (byte)pBytes[pStartIndex];
+                    b1[4] = pBytes[pStartIndex];
                     pStartIndex++;
-                    b1[5] = (byte)pBytes[pStartIndex];
+                    b1[5] = pBytes[pStartIndex];
                     pStartIndex++;
                     tempCounters.mValue = BitConverter.ToUInt64(b1, 0);
                 }

@@ -150,7 +150,7 @@ namespace HDD_Monitor
                 if (pCurrentMaintenance.mDiskCleanup)
                 {
                     PictureBox pbIcon = new PictureBox();
-                    pbIcon.Image = (Image)swFileIcon.GetIconByID("C:\\Windows\\System32\\cleanmgr.exe", 0).ToBitmap();
+                    pbIcon.Image = swFileIcon.GetIconByID("C:\\Windows\\System32\\cleanmgr.exe", 0).ToBitmap();
                     pbIcon.Width = 22;
                     pbIcon.Height = 22;
                     pbIcon.Location = new Point(0, verticalOffset);
@@ -176,8 +176,8 @@ namespace HDD_Monitor
                 if (pCurrentMaintenance.mCurrentMaintenance[i].mDefrag)
                 {
                     PictureBox pbIcon = new PictureBox();
-                    if (swOSVersion.isWindows7() || swOSVersion.isWindowsVista()) pbIcon.Image = (Image)swFileIcon.GetIconByID(80).ToBitmap();
-                    else if (swOSVersion.isWindowsXP()) pbIcon.Image = (Image)swFileIcon.GetIconByID(80).ToBitmap();
+                    if (swOSVersion.isWindows7() || swOSVersion.isWindowsVista()) pbIcon.Image = swFileIcon.GetIconByID(80).ToBitmap();
+                    else if (swOSVersion.isWindowsXP()) pbIcon.Image = swFileIcon.GetIconByID(80).ToBitmap();
                     pbIcon.Width = 20;
                     pbIcon.Height = 20;
                     pbIcon.Location = new Point(horizontalOffset, verticalOffset);
