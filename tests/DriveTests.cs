@@ -80,8 +80,8 @@ namespace Tests
             Assert.Equal((int)HardDrive.Status.Unknown, lDrives[0].LastStatus);
         }
 
-        [Fact]
-        public void DetailsThroughWmiHoldAttributesThresholdsLogsAndVolumes()
+        // One error (error field 40h) in the summary error log; one self-test in the self-test log.
+        static string Logs()
         {
             byte[] lErrorLog = new byte[512];
             lErrorLog[0] = 1;
@@ -91,7 +91,13 @@ namespace Tests
             byte[] lSelfTestLog = new byte[512];
             lSelfTestLog[2] = 1;
             lSelfTestLog[508] = 1;
-            new DriveFile().Drive(0, "WORN DISK", "W002", WORN, THRESHOLDS, "ErrorLog=" + DriveFile.Hex(lErrorLog) + "\nSelfTestLog=" + DriveFile.Hex(lSelfTestLog));
+            return "ErrorLog=" + DriveFile.Hex(lErrorLog) + "\nSelfTestLog=" + DriveFile.Hex(lSelfTestLog);
+        }
+
+        [Fact]
+        public void DetailsThroughWmiHoldAttributesThresholdsLogsAndVolumes()
+        {
+            new DriveFile().Drive(0, "WORN DISK", "W002", WORN, THRESHOLDS, Logs());
             HardDrive lDrive = QueryDevices()[0];
             lDrive.CurrentAccessMode = (int)HardDrive.DriveAccessMode.WMI;
 
@@ -103,6 +109,17 @@ namespace Tests
             Assert.Equal(0x40, lDetails.mSmartErrorLog.mLastFiveErrors[0].mErrorDescription.mErrorField);
             Assert.Equal(1, lDrive.GetSmartSelfTestLog().mSelfTestIndex);
             Assert.Equal("Vol0 - C:", Assert.Single(lDetails.mlstFreeSpaceVolumes).mName);
+        }
+
+        [Fact]
+        public void AtaReadsTheLogsFromADriverWithoutAtaPassThrough()
+        {
+            new DriveFile().Drive(0, "WORN DISK", "W002", WORN, THRESHOLDS, Logs() + "\nAtaPassThrough=0");
+            HardDrive lDrive = Drive(0);
+            lDrive.CurrentAccessMode = (int)HardDrive.DriveAccessMode.ATA;
+
+            Assert.Equal(0x40, lDrive.GetSmartErrorLog().mLastFiveErrors[0].mErrorDescription.mErrorField);
+            Assert.Equal(1, lDrive.GetSmartSelfTestLog().mSelfTestIndex);
         }
 
         [Fact]

@@ -1152,7 +1152,7 @@ namespace HDD_Monitor
             {// open successful setup the parameters
                 SmartControl.SmartCommandInParams lSmartCommandInParams = new SmartControl.SmartCommandInParams();
                 // set the expected returned buffer size
-                uint lBytesExpected = 33;
+                uint lBytesExpected = 17;
                 // set the size of the data block the drive returns
                 uint lDataSize = 512;
                 // set the buffer size for the function being called
@@ -1191,8 +1191,6 @@ namespace HDD_Monitor
 
                 if (lResult.ToInt32() != WinAPI.FALSE)
                 {// valid bytes returned?
-                    // Log reads use lBytesExpected = 33, so a full reply is 512 + 32 = 544 bytes,
-                    // not the 528 used by attribute reads.
                     if (lBytesReturned == (lDataSize + (lBytesExpected - 1)))
                     {// load the buffer alloc'd in this function and fill, casting it to the object we are really returning, and parse and fill it.
                         byte[] lCopy = new byte[lDataSize + (lBytesExpected - 1)];
@@ -1233,7 +1231,7 @@ namespace HDD_Monitor
             {// open successful setup the parameters
                 SmartControl.SmartCommandInParams lSmartCommandInParams = new SmartControl.SmartCommandInParams();
                 // set the expected returned buffer size
-                uint lBytesExpected = 33;
+                uint lBytesExpected = 17;
                 // set the size of the data block the drive returns
                 uint lDataSize = 512;
                 // set the buffer size for the function being called
@@ -1279,7 +1277,7 @@ namespace HDD_Monitor
                         lSmartCommandOutParams.parse(lCopy, 0);
                         if (lSmartCommandOutParams.mDriverStatus.mIDEError != 0)
                             return swSmartDriveATAPassthrough.getReference().queryRawErrorLog(pDeviceID);
-                        // Strips the 16-byte header, so the caller gets 544 - 16 = 528 bytes.
+                        // Strips the 16-byte header, so the caller gets 528 - 16 = 512 bytes.
                         byte[] lLog = new byte[lCopy.Length - 16];
                         Array.Copy(lCopy, 16, lLog, 0, lCopy.Length - 16);
                         return lLog;
@@ -1308,7 +1306,7 @@ namespace HDD_Monitor
             {// open successful setup the parameters
                 SmartControl.SmartCommandInParams lSmartCommandInParams = new SmartControl.SmartCommandInParams();
                 // set the expected returned buffer size
-                uint lBytesExpected = 33;
+                uint lBytesExpected = 17;
                 // set the size of the data block the drive returns
                 uint lDataSize = 512;
                 // set the buffer size for the function being called
@@ -1347,7 +1345,7 @@ namespace HDD_Monitor
 
                 if (lResult.ToInt32() != WinAPI.FALSE)
                 {// valid bytes returned?
-                    // The self-test log reply must be 512 + 32 = 544 bytes; otherwise it falls
+                    // The self-test log reply must be 16 + 512 = 528 bytes; otherwise it falls
                     // back to the passthrough reader.
                     if (lBytesReturned == (lDataSize + (lBytesExpected - 1)))
                     {// load the buffer alloc'd in this function and fill, casting it to the object we are really returning, and parse and fill it.
@@ -1387,7 +1385,7 @@ namespace HDD_Monitor
             {// open successful setup the parameters
                 SmartControl.SmartCommandInParams lSmartCommandInParams = new SmartControl.SmartCommandInParams();
                 // set the expected returned buffer size
-                uint lBytesExpected = 33;
+                uint lBytesExpected = 17;
                 // set the size of the data block the drive returns
                 uint lDataSize = 512;
                 // set the buffer size for the function being called
@@ -1433,7 +1431,7 @@ namespace HDD_Monitor
                         lSmartCommandOutParams.parse(lCopy, 0);
                         if (lSmartCommandOutParams.mDriverStatus.mIDEError != 0)
                             return swSmartDriveATAPassthrough.getReference().queryRawSelfTestLog(pDeviceID);
-                        // Strips the 16-byte header: 544 - 16 = 528 bytes are returned.
+                        // Strips the 16-byte header: 528 - 16 = 512 bytes are returned.
                         byte[] lLog = new byte[lCopy.Length - 16];
                         Array.Copy(lCopy, 16, lLog, 0 , lCopy.Length - 16);
                         return lLog;

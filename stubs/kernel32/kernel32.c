@@ -362,7 +362,7 @@ intptr_t DeviceIoControl(intptr_t handle, uint32_t code, uint8_t *in, uint32_t i
         uint16_t header = in[0] | in[1] << 8;
         uint8_t *task_file;
         uint64_t offset;
-        if (header < 40 || in_size < header || out_size < header)
+        if (header < 40 || in_size < header || out_size < header || !drive_flag(device, "AtaPassThrough", 1))
             return 0;
         task_file = in + header - 8;
         offset = header >= 48 ? get32(in + header - 24) | (uint64_t)get32(in + header - 20) << 32 : get32(in + header - 20);
