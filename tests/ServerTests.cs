@@ -27,7 +27,8 @@ namespace Tests
             return lPort;
         }
 
-        static object CheckVersion()
+        // Starts the check as the monitor does, or as pCheck does, and waits for its answer.
+        static object CheckVersion(Action pCheck = null)
         {
             object lAnswer = null;
             swGetLatestEventHandler lLatest = pVersion => lAnswer = pVersion;
@@ -36,7 +37,7 @@ namespace Tests
             swCurrentVersion.ErrorCallback += lError;
             try
             {
-                swCurrentVersion.getLatestVersionAync(new swLatestVersionParams(false, VERSION));
+                (pCheck ?? (() => swCurrentVersion.getLatestVersionAync(new swLatestVersionParams(false, VERSION))))();
                 Assert.True(Private.WaitFor(() => lAnswer != null));
                 return lAnswer;
             }
@@ -59,6 +60,8 @@ namespace Tests
                 Assert.False(lNewer.mIsCurrent);
                 Assert.Equal(VERSION + "1", lNewer.mVersion);
                 Assert.Equal("http://www.updates.example/download", lNewer.mUpdateURL);
+                // Started without parameters, the check compares with the running program's version.
+                Assert.Equal(VERSION + "1", ((swLatestVersion)CheckVersion(() => swCurrentVersion.getLatestVersionAync())).mVersion);
             }
         }
 

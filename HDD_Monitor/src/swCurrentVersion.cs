@@ -200,7 +200,6 @@ namespace HDD_Monitor
                 try
                 {
                     HttpWebRequest lReq = (HttpWebRequest)WebRequest.Create(lWebAddress);
-                    lReq.Credentials = CredentialCache.DefaultCredentials;
                     System.Net.WebResponse lResp = lReq.GetResponse();
                     System.IO.Stream lDataStream = lResp.GetResponseStream();
                     System.IO.StreamReader lReader = new System.IO.StreamReader(lDataStream);
@@ -263,7 +262,7 @@ namespace HDD_Monitor
         /// </summary>
         public static void getLatestVersionAync()
         {
-            ThreadPool.QueueUserWorkItem(new WaitCallback(doGetLatestVersion));
+            getLatestVersionAync(new swLatestVersionParams(false, System.Windows.Forms.Application.ProductVersion));
         }
         /// <summary>
         /// Using a ThreadPool, non-blocking, aync call for checking if the current version is the latest version
@@ -299,7 +298,6 @@ namespace HDD_Monitor
                 try
                 {
                     HttpWebRequest lReq = (HttpWebRequest)WebRequest.Create(lWebAddress);
-                    lReq.Credentials = CredentialCache.DefaultCredentials;
                     System.Net.WebResponse lResp = lReq.GetResponse();
                     System.IO.Stream lDataStream = lResp.GetResponseStream();
                     System.IO.StreamReader lReader = new System.IO.StreamReader(lDataStream);

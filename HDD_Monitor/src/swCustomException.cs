@@ -264,7 +264,6 @@ namespace HDD_Monitor
                     // Create a new WebRequest Object to the mentioned URL.
                     HttpWebRequest tRequest = (HttpWebRequest)HttpWebRequest.Create(tAddress);
                     // Set the Method property of the request to POST.
-                    tRequest.Credentials = CredentialCache.DefaultCredentials;
                     tRequest.Method = "POST";
                     // Set content type for the data being posted.
                     tRequest.ContentType = "application/x-www-form-urlencoded";
