@@ -93,6 +93,10 @@ namespace HDD_Monitor
         /// </summary>
         private static System.Windows.Forms.DataGridView mDataGrid;
         private static object mDrawLock;
+        /// <summary>
+        /// The bitmap this cell last handed out as its formatted value; disposed when the next one is made.
+        /// </summary>
+        private Bitmap mFormatted;
             
         static DataGridViewDataGridCell()
         {
@@ -121,10 +125,12 @@ namespace HDD_Monitor
             Bitmap Out;
 
             // The formatted value is a bitmap of the shared grid at its current size, whatever
-            // value the cell holds.
+            // value the cell holds. It replaces, and disposes, the one made for the last call.
             lock (mDrawLock)
             {
-                Out = new Bitmap(mDataGrid.Width, mDataGrid.Height);
+                if (mFormatted != null)
+                    mFormatted.Dispose();
+                Out = mFormatted = new Bitmap(mDataGrid.Width, mDataGrid.Height);
                 mDataGrid.DrawToBitmap(Out, mDataGrid.ClientRectangle);
             }
 
