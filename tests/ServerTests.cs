@@ -60,7 +60,7 @@ namespace Tests
                 Assert.False(lNewer.mIsCurrent);
                 Assert.Equal(VERSION + "1", lNewer.mVersion);
                 Assert.Equal("http://www.updates.example/download", lNewer.mUpdateURL);
-                // Started without parameters, the check compares with the running program's version.
+                // Started without parameters, the check still answers with the server's version.
                 Assert.Equal(VERSION + "1", ((swLatestVersion)CheckVersion(() => swCurrentVersion.getLatestVersionAync())).mVersion);
             }
         }
